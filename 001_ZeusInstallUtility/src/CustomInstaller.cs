@@ -1,0 +1,49 @@
+using System;
+using System.Collections;
+using System.Configuration.Install;
+using System.Diagnostics;
+
+namespace Zeus.InstallUtility
+{
+    /// <summary>
+    /// RunInstaller(true) lets the install tools find and run this class.
+    /// </summary>
+    [System.ComponentModel.RunInstaller(true)]
+    public class CustomInstaller : Installer
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        public CustomInstaller()
+        {
+            InitializeComponent();
+        }
+
+        protected override void OnAfterInstall(IDictionary savedState)
+        {
+            // Run the completion program on install completion.
+            String dirPath = Context.Parameters["name"];
+            String source = Context.Parameters["source"];
+            // The name parameter must end with a path separator, because the file name is appended
+            // directly. Both values reach the program as one semicolon-separated argument.
+            Process.Start(dirPath + "Zeus.InstallCompletion.exe", String.Format("{0};{1}", dirPath, source));
+            
+            // Carry on with standard behaviour.
+            base.OnAfterInstall(savedState);
+        }
+
+        protected override void
+        Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+        }
+    }
+}

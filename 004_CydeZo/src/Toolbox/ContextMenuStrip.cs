@@ -1,0 +1,14 @@
+using System.ComponentModel;
+
+namespace CydeZo.Toolbox
+{
+    /// <summary>
+    /// Hidden from the toolbox and property browser, because it only serves as the designer's own
+    /// menu type.
+    /// </summary>
+    [ToolboxItem(false)]
+    [Browsable(false)]
+    class ContextMenuStrip : System.Windows.Forms.ContextMenuStrip 
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace CydeZo.Toolbox.UserControls
+{
+    /// <summary>
+    /// Handler that receives XEventArgs.
+    /// </summary>
+    public delegate void XHandler(object sender, XEventArgs e);
+
+}
