@@ -4,7 +4,7 @@ namespace CydeZo
     /// A container for nested enums, referenced as Enums.Name. Each enum's default value is its
     /// first member, for example None for EnmBorderEffects and EnmDragMode.
     /// </summary>
-    public class Enums
+    namespace Enums
     {
         public enum EnmBorderEffects
         {

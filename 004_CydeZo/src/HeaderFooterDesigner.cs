@@ -15,6 +15,7 @@ using CydeZo.Deleagates.EventsArgs;
 using CydeZo.Settings;
 using CydeZo.Enums;
 using CydeZo.Serialization;
+using BrowsableAttribute = System.ComponentModel.BrowsableAttribute;
 
 namespace CydeZo
 {

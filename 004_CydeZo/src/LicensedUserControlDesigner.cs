@@ -30,7 +30,7 @@ namespace CydeZo
             // Opens the dialog on its registration code pane so a key can be entered at design
             // time.
             ReportDesigner.LicenseRunDesignBoth.ShowEvaluationInfoDialog("CydeZo",
-                "http://www.seldaren.example", EvaluationDialogPane.RegistrationCode);
+                "http://www.seldaren.example", LogicNP.CryptoLicensingWithSource.EvaluationDialogPane.EnterLicense);
         }
 
     }

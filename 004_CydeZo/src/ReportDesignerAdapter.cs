@@ -18,6 +18,7 @@ using CydeZo.Regional;
 using CydeZo.Settings;
 using CydeZo.Deleagates;
 using CydeZo.Deleagates.EventsArgs;
+using BrowsableAttribute = System.ComponentModel.BrowsableAttribute;
 
 namespace CydeZo
 {
@@ -234,7 +235,7 @@ namespace CydeZo
         /// </summary>
         protected void LoadReportByName(string reportName)
         {
-            string reportCompletePath = ReportsFolder + @"\" + reportName;
+            string reportCompletePath = Path.Combine(ReportsFolder, reportName);
             try
             {
                 Report r = new Report();
@@ -490,7 +491,7 @@ namespace CydeZo
 
                 // Overwrites any value set on ReportSettingRootDirectory on every read.
                 this.ReportSettingRootDirectory = Environment.GetFolderPath(
-                     Environment.SpecialFolder.Personal) + "\\Report Settings";
+                     Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "Report Settings";
 
 
                 if (string.IsNullOrEmpty(CorporationPath))
@@ -515,7 +516,7 @@ namespace CydeZo
 
                 }
 
-                GnrlVars.strReportSettingFullPathOnly = this.ReportSettingRootDirectory + '\\' + CorporationPath + '\\' + RolePath + '\\' + UserPath + '\\' + Identity;
+                GnrlVars.strReportSettingFullPathOnly = Path.Combine(this.ReportSettingRootDirectory, CorporationPath, RolePath, UserPath, Identity);
                 return GnrlVars.strReportSettingFullPathOnly;
             }
 
@@ -528,7 +529,7 @@ namespace CydeZo
             {
                 if (_DefaultSettings == null)
                 {
-                    string exatPathFileName = this.ReportsFolder + @"\LastUsed_{0}.xml";
+                    string exatPathFileName = Path.Combine(this.ReportsFolder, "LastUsed_{0}.xml");
 
 
                     if (exatPathFileName.Contains("{0}"))

@@ -14,11 +14,10 @@ namespace CydeZo
 
     using Drawing;
     using Enums;
-    using Properties;
     using Settings;
     using Toolbox;
     using Util;
-    using PageSetup = Util.PageSetup;
+    using Rectangle = System.Drawing.Rectangle;
 
     #endregion
 
@@ -306,7 +305,7 @@ namespace CydeZo
         public static void AddToLogFile(string LogStr)
         {
             string commonApplicationDataDir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            string logDir = commonApplicationDataDir + "\\cydeZo\\Log\\";
+            string logDir = Path.Combine(commonApplicationDataDir, "cydeZo", "Log") + Path.DirectorySeparatorChar;
             string logFile = logDir + "logfile.txt";
             if (!Directory.Exists(logDir))
             {

@@ -16,6 +16,7 @@ namespace CydeZo
     using CydeZo.Toolbox;
     using CydeZo.Util;
     using System.Linq;
+    using Rectangle = System.Drawing.Rectangle;
 
     /// <summary>
     /// Produces images of the grids acording to print settings.
@@ -51,7 +52,7 @@ namespace CydeZo
         /// <summary>
         /// مشخص کننده فضای موقت ایجاد گزارشات.
         /// </summary>
-        private string _tempPath = System.IO.Path.GetTempPath() + "ZNReports\\";
+        private string _tempPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ZNReports") + System.IO.Path.DirectorySeparatorChar;
 
         /// <summary>
         /// مشخص کننده شماره سری معاینه شده.
@@ -163,7 +164,7 @@ namespace CydeZo
                     else
                         strFolderName = Guid.NewGuid().ToString().Replace("-", "");
 
-                    // The folder path has no trailing separator; callers add "\" before each file
+                    // The folder path has no trailing separator; callers add one before each file
                     // name.
                     _path = string.Format(_tempPath + "{0}", strFolderName);
 
@@ -412,7 +413,7 @@ namespace CydeZo
                     // The name must match the one SaveEachPageOfWideImageSeparately saves. Page 12
                     // becomes Page00000012, zero-padded to eight digits, plus ImageExtName.
                     string strFileName = string.Format("Page{0:D8}.{1}", PrintedPageIndex, ImageExtName);
-                    string strFullFileName = Path + @"\" + strFileName;
+                    string strFullFileName = Path + System.IO.Path.DirectorySeparatorChar + strFileName;
                     // PageIndex is advanced before the slices are written, so a page can be
                     // counted before its file exists. This waits for the file, pumping messages so
                     // the window keeps responding.
@@ -433,7 +434,7 @@ namespace CydeZo
                     PrintedPageIndex += 1;
 
                     string strFileName = string.Format("Page{0:D8}.{1}", PrintedPageIndex, ImageExtName);
-                    string strFullFileName = Path + @"\" + strFileName;
+                    string strFullFileName = Path + System.IO.Path.DirectorySeparatorChar + strFileName;
                     while (!File.Exists(strFullFileName))
                         System.Windows.Forms.Application.DoEvents();
 
@@ -737,7 +738,7 @@ namespace CydeZo
 
                     ImageFormat imgFormat = DefaultImageFormat;
                     string strFileName = string.Format("Page{0:D8}.{1}", curPageIndex, ImageExtName);
-                    string strFullFileName = string.Format(@"{0}\{1}", path, strFileName);
+                    string strFullFileName = System.IO.Path.Combine(path, strFileName);
                     
                     _pageFileIndex = curPageIndex;
 

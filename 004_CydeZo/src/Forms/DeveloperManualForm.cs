@@ -1,6 +1,5 @@
 namespace CydeZo.Forms
 {
-    using Properties;
     using System;
     using System.Diagnostics;
     using System.Drawing;

@@ -804,7 +804,7 @@ namespace CydeZo.Forms
 			// Must match the generator's file names. Page 12 gives "Page00000012." followed by the
 			// format name.
 			string fileName = string.Format("Page{0:D8}.{1}", pageIndex, _imageFormat);
-			string returnString = string.Format("{0}\\{1}", this.Path, fileName);
+			string returnString = System.IO.Path.Combine(this.Path, fileName);
 			return returnString;
 		}
 
@@ -1062,7 +1062,7 @@ namespace CydeZo.Forms
 					PrintedPageIndex += 1;
 
 					string fileName = string.Format("Page{0:D8}.{1}", PrintedPageIndex, _imageFormat);
-					string fullFileName = string.Format("{0}\\{1}", this.Path, fileName);
+					string fullFileName = System.IO.Path.Combine(this.Path, fileName);
 					// The generator may not have written this page yet. This waits, pumping UI
 					// messages, for as long as the file is absent.
 					while (!File.Exists(fullFileName))

@@ -163,7 +163,7 @@ namespace CydeZo.Forms
             }
             // The path is built from the reports folder, the style name and the report file
             // extension. Saving overwrites any file with that name.
-            string filename = ReportDesigner.ReportsFolder + '\\' + printDocStyle + ReportConst.ReportFileExt;
+            string filename = ReportDesigner.ReportsFolder + Path.DirectorySeparatorChar + printDocStyle + ReportConst.ReportFileExt;
             var report = new Report();
             report.Designer = _reportDesigner;
             report.HeaderDesigner.MyUserPanels = _reportDesigner.HeaderPanels;
@@ -341,7 +341,7 @@ namespace CydeZo.Forms
         {
             // If loading fails, only a message is shown. AllSettings and the header and footer
             // designers keep their previous state.
-            string filename = ReportDesigner.ReportsFolder + '\\' + reportName + ReportConst.ReportFileExt;
+            string filename = ReportDesigner.ReportsFolder + Path.DirectorySeparatorChar + reportName + ReportConst.ReportFileExt;
             try
             {
                 Report report = new Report();
@@ -400,7 +400,7 @@ namespace CydeZo.Forms
             }
             else
             {
-                string path = ReportDesigner.ReportsFolder + '\\' + ReportDesigner.TheBestFileName;
+                string path = ReportDesigner.ReportsFolder + Path.DirectorySeparatorChar + ReportDesigner.TheBestFileName;
                 string message = string.Format(DisplayNames.NotExistsAnyReportFile, path);
                 MessageBox.Show(this, message, "خطا", MessageBoxButtons.OK);
             }
@@ -444,7 +444,7 @@ namespace CydeZo.Forms
             if (!string.IsNullOrEmpty(cbxDocStyle.Text))
             {
                 AllSettings.MyGeneralSettings.PrintDocStyle = cbxDocStyle.Text;
-                string filename = ReportDesigner.ReportsFolder + '\\' + cbxDocStyle.Text + ReportConst.ReportFileExt;
+                string filename = ReportDesigner.ReportsFolder + Path.DirectorySeparatorChar + cbxDocStyle.Text + ReportConst.ReportFileExt;
                 SetProperties(filename);
             }
         }
@@ -528,7 +528,7 @@ namespace CydeZo.Forms
             // closes during Load.
             if (cbxDocStyle.Items.Count == 0)
             {
-                string err = ReportDesigner.ReportsFolder + '\\' + ReportConst.TheBestSettingFileName;
+                string err = ReportDesigner.ReportsFolder + Path.DirectorySeparatorChar + ReportConst.TheBestSettingFileName;
                 string message = string.Format(DisplayNames.NotExistsAnyReportFile, err);
                 MessageBox.Show(this, message, "خطا", MessageBoxButtons.OK);
                 Close();

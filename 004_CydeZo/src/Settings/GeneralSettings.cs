@@ -1,6 +1,5 @@
 using System;
 
-using CydeZo.DLL;
 using CydeZo.Util;
 using CydeZo.Toolbox;
 using System.ComponentModel;

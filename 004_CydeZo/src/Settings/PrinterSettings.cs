@@ -8,7 +8,6 @@ using Serialization = CydeZo.Serialization;
 using System.Drawing.Printing;
 
 using CydeZo.Util;
-using Enums = CydeZo.Settings.Enums;
 
 
 namespace CydeZo.Settings

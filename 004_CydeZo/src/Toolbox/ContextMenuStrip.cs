@@ -8,7 +8,7 @@ namespace CydeZo.Toolbox
     /// </summary>
     [ToolboxItem(false)]
     [Browsable(false)]
-    class ContextMenuStrip : System.Windows.Forms.ContextMenuStrip 
+    public class ContextMenuStrip : System.Windows.Forms.ContextMenuStrip 
     {
     }
 }

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using System.Design;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;

@@ -9,22 +9,22 @@ namespace CydeZo.XML.Serialization
     /// </summary>
     public class XmlSerializer : System.Xml.Serialization.XmlSerializer
     {
-        protected override XmlSerializationReader CreateReader()
+        protected override System.Xml.Serialization.XmlSerializationReader CreateReader()
         {
             return base.CreateReader();
         }
 
-        protected override XmlSerializationWriter CreateWriter()
+        protected override System.Xml.Serialization.XmlSerializationWriter CreateWriter()
         {
             return base.CreateWriter();
         }
 
-        protected override object Deserialize(XmlSerializationReader reader)
+        protected override object Deserialize(System.Xml.Serialization.XmlSerializationReader reader)
         {
             return base.Deserialize(reader);
         }
 
-        protected override void Serialize(object o, XmlSerializationWriter writer)
+        protected override void Serialize(object o, System.Xml.Serialization.XmlSerializationWriter writer)
         {
             base.Serialize(o, writer);
         }

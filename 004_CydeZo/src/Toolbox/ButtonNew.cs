@@ -1,0 +1,7 @@
+namespace CydeZo.Toolbox
+{
+    [System.ComponentModel.ToolboxItem(false)]
+    class ButtonNew : System.Windows.Forms.Button
+    {
+    }
+}

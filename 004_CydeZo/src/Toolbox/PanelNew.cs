@@ -1,0 +1,7 @@
+namespace CydeZo.Toolbox
+{
+    [System.ComponentModel.ToolboxItem(false)]
+    class PanelNew : System.Windows.Forms.Panel
+    {
+    }
+}
