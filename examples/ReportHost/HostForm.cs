@@ -29,16 +29,15 @@ namespace ReportHost
             RightToLeft = RightToLeft.Yes;
 
             DataSet data = CreateData();
-            BindingSource orders = new BindingSource(data, "Orders");
-            BindingSource orderLines = new BindingSource(orders, "OrderLines");
-            SetUpGrid(grdOrders, "grdOrders", orders, new Rectangle(10, 110, 880, 200));
-            SetUpGrid(grdOrderLines, "grdOrderLines", orderLines, new Rectangle(10, 320, 880, 170));
+            // The detail grid is bound through the relation, so it follows the current master row.
+            SetUpGrid(grdOrders, "grdOrders", data, "Orders", new Rectangle(10, 110, 880, 200));
+            SetUpGrid(grdOrderLines, "grdOrderLines", data, "Orders.OrderLines", new Rectangle(10, 320, 880, 170));
 
-            SetUpPanel(pnlHeader, "pnlHeader", new Rectangle(10, 40, 880, 65),
+            SetUpPanel(pnlHeader, "pnlHeader", new Rectangle(10, 40, 600, 65),
                 "lblCompany", "شرکت :", "txtCompany", "Parsian Trading Co.",
                 "lblDate", "تاریخ :", "txtDate", DateTime.Today.ToString("yyyy/MM/dd"));
             object total = data.Tables["Orders"].Compute("Sum(Amount)", "");
-            SetUpPanel(pnlFooter, "pnlFooter", new Rectangle(10, 495, 880, 65),
+            SetUpPanel(pnlFooter, "pnlFooter", new Rectangle(10, 495, 600, 65),
                 "lblTotal", "جمع کل :", "txtTotal", Convert.ToDecimal(total).ToString("#,##0"),
                 "lblSigned", "امضا :", "txtSigned", "Accounts");
 
@@ -52,6 +51,14 @@ namespace ReportHost
             AddButton("btnPreview", DisplayNames.PrintPreview, 140, (s, e) => Adapter.Preview(this));
             AddButton("btnPrint", DisplayNames.PrintButton, 270, (s, e) => Adapter.Print(false, this));
             AddButton("btnSelectivePrint", "چاپ گزینشی", 400, (s, e) => Adapter.SelectivePrintOld());
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            // The report moves the master row through FirstDisplayedCell, which Mono leaves null
+            // until it is set, so the detail grid follows the printed master row.
+            grdOrders.FirstDisplayedCell = grdOrders.Rows[0].Cells[0];
         }
 
         private static DataSet CreateData()
@@ -85,12 +92,13 @@ namespace ReportHost
             return data;
         }
 
-        private void SetUpGrid(DataGridView grid, string name, BindingSource source, Rectangle bounds)
+        private void SetUpGrid(DataGridView grid, string name, DataSet data, string member, Rectangle bounds)
         {
             grid.Name = name;
             grid.Bounds = bounds;
             grid.AllowUserToAddRows = false;
-            grid.DataSource = source;
+            grid.DataSource = data;
+            grid.DataMember = member;
             Controls.Add(grid);
         }
 
@@ -101,9 +109,9 @@ namespace ReportHost
             panel.BorderStyle = BorderStyle.FixedSingle;
             for (int i = 0; i < controls.Length; i += 4)
             {
-                int x = 760 - (i / 4) * 400;
+                int x = 490 - (i / 4) * 290;
                 panel.Controls.Add(new Label { Name = controls[i], Text = controls[i + 1], Bounds = new Rectangle(x, 20, 100, 23) });
-                panel.Controls.Add(new TextBox { Name = controls[i + 2], Text = controls[i + 3], Bounds = new Rectangle(x - 210, 20, 200, 23) });
+                panel.Controls.Add(new TextBox { Name = controls[i + 2], Text = controls[i + 3], Bounds = new Rectangle(x - 180, 20, 170, 23) });
             }
             Controls.Add(panel);
         }

@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using CydeZo;
+using ReportHost;
+
+namespace Tests
+{
+    /// <summary>
+    /// The example host form, shown, with its own reports folder (a corporation path of its own).
+    /// </summary>
+    public sealed class ReportHostFixture : IDisposable
+    {
+        public readonly HostForm Host = new HostForm();
+        public readonly ReportDesignForm DesignForm;
+
+        public ReportHostFixture()
+        {
+            Host.Adapter.CorporationPath = "Test" + Guid.NewGuid().ToString("N");
+            Host.Show();
+            Application.DoEvents();
+            DesignForm = Host.Adapter.CreateAndGetReportDesignrForm();
+        }
+
+        public string ReportsFolder
+        {
+            get { return Host.Adapter.ReportsFolder; }
+        }
+
+        public void Dispose()
+        {
+            string corporation = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Report Settings", Host.Adapter.CorporationPath);
+            Host.Close();
+            Host.Dispose();
+            foreach (string file in Directory.GetFiles(corporation, "*", SearchOption.AllDirectories)) File.SetAttributes(file, FileAttributes.Normal);
+            Directory.Delete(corporation, true);
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using CydeZo;
+using CydeZo.Memento;
+using CydeZo.Util;
+using Xunit;
+
+namespace Tests
+{
+    public class ReportPreviewTests : IDisposable
+    {
+        private readonly ReportHostFixture fixture = new ReportHostFixture();
+
+        public void Dispose()
+        {
+            GnrlVars.IsLicValid1 = GnrlVars.IsLicValid2 = false;
+            fixture.Dispose();
+        }
+
+        /// <summary>
+        /// Generates the report's pages as PNG files, as ExportForm asks for them, and returns the
+        /// files in the temp folder.
+        /// </summary>
+        internal static string[] GeneratePages(ReportDesignForm designForm)
+        {
+            GnrlVars.ExportImageFormat = CydeZo.Enums.EnmImageFormatType.Png;
+            designForm.PrepareReportToPreview(false, CydeZo.Enums.EnmReasonToCallPreview.Export);
+            string[] files = Directory.GetFiles(GnrlVars.strReportTempFilesFullPath);
+            Array.Sort(files);
+            return files;
+        }
+
+        /// <summary>
+        /// Counts the dark pixels inside the cells of the first data row of the page's first
+        /// table, that is between its second and third horizontal lines, leaving out the vertical
+        /// lines.
+        /// </summary>
+        private static int DarkPixelsInFirstDataRow(string file)
+        {
+            using (Bitmap page = new Bitmap(file))
+            {
+                List<int> lines = new List<int>();
+                for (int y = 0; y < page.Height / 2 && lines.Count < 3; y++)
+                {
+                    int dark = 0;
+                    for (int x = 0; x < page.Width; x++)
+                        if (page.GetPixel(x, y).GetBrightness() < 0.5) dark++;
+                    if (dark > 200 && (lines.Count == 0 || lines[lines.Count - 1] != y - 1)) lines.Add(y);
+                }
+                int top = lines[1] + 2, bottom = lines[2] - 1, count = 0;
+                for (int x = 0; x < page.Width; x++)
+                {
+                    int dark = 0;
+                    for (int y = top; y < bottom; y++)
+                        if (page.GetPixel(x, y).GetBrightness() < 0.5) dark++;
+                    if (dark < bottom - top) count += dark;
+                }
+                return count;
+            }
+        }
+
+        [Fact]
+        public void PagesDrawTheirTextOnlyBehindTheLicenceCheck()
+        {
+            GnrlVars.IsLicValid1 = GnrlVars.IsLicValid2 = GnrlVars.IsLicValid3 = GnrlVars.IsLicValid4 = GnrlVars.IsLicValid5 = true;
+            string[] pages = GeneratePages(fixture.DesignForm);
+            Assert.Equal(12, pages.Length);
+            Assert.True(DarkPixelsInFirstDataRow(pages[0]) > 20);
+
+            GnrlVars.IsLicValid1 = GnrlVars.IsLicValid2 = false;
+            pages = GeneratePages(fixture.DesignForm);
+            Assert.Equal(12, pages.Length);
+            Assert.Equal(0, DarkPixelsInFirstDataRow(pages[0]));
+        }
+
+        [Fact]
+        public void GridWiderThanThePageTakesMoreThanOneSeries()
+        {
+            CydeZo.Settings.AllSettings settings = fixture.DesignForm.Settings;
+            fixture.DesignForm.CalculatePrintSerieBasedOnAllGrids(settings);
+            Assert.Equal(1, GnrlVars.intMaxSerieOfPages);
+
+            List<Column> columns = settings.MyGridRowSettings[0].Columns.OrderBy(c => c.PrintIndex).ToList();
+            columns[0].Width = 700;
+            fixture.DesignForm.CalculatePrintSerieBasedOnAllGrids(settings);
+            Assert.Equal(2, GnrlVars.intMaxSerieOfPages);
+            Assert.Equal(1, columns[0].PrintSeriesIndex);
+            Assert.Equal(2, columns[1].PrintSeriesIndex);
+        }
+
+        [Fact]
+        public void FirstLayoutKeepsItsHeaderElementsWhenLoaded()
+        {
+            DesignHeaderFooterMemento designed = fixture.DesignForm.MyHeaderDesigner.CreateMemento();
+            Report report = new Report();
+            report.Designer = fixture.Host.Adapter;
+            report.HeaderDesigner.MyUserPanels = fixture.Host.Adapter.HeaderPanels;
+            report.FooterDesigner.MyUserPanels = fixture.Host.Adapter.FooterPanels;
+            report.LoadSettingsFromXML(Path.Combine(fixture.ReportsFolder, "TheBest.cfg"));
+
+            DesignHeaderFooterMemento loaded = report.HeaderDesignerMemento;
+            Assert.Equal(4, designed.PrintableControlMementos.Count);
+            Assert.Equal(designed.PrintableControlMementos.Select(m => m.Name + m.Text + m.Rectangle),
+                loaded.PrintableControlMementos.Select(m => m.Name + m.Text + m.Rectangle));
+            Assert.Equal("pnlHeader", loaded.PanelContainersMementos.Single().PanelName);
+        }
+    }
+}
