@@ -233,7 +233,7 @@ namespace CydeZo
         /// Loads a layout from ReportsFolder\reportName into the shared Settings and the header and
         /// footer designers.
         /// </summary>
-        protected void LoadReportByName(string reportName)
+        protected internal void LoadReportByName(string reportName)
         {
             string reportCompletePath = Path.Combine(ReportsFolder, reportName);
             try

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using CydeZo;
+using CydeZo.Toolbox;
+using CydeZo.Util;
+using Xunit;
+
+namespace Tests
+{
+    public class ReportDesignFormTests : IDisposable
+    {
+        private readonly ReportHostFixture fixture = new ReportHostFixture();
+
+        public void Dispose()
+        {
+            fixture.Dispose();
+        }
+
+        private static PrintableControl FirstElement(HeaderFooterDesigner designer)
+        {
+            return designer.MyDesignerPanel.Controls.OfType<PrintableControl>().OrderBy(c => c.Name).First();
+        }
+
+        [Fact]
+        public void LayoutSavedUnderANewNameKeepsItsChangesWhenLoadedAgain()
+        {
+            ReportDesignForm form = fixture.DesignForm;
+            PrintableControl element = FirstElement(form.MyHeaderDesigner);
+            string name = element.Name;
+            element.Location = new System.Drawing.Point(7, 9);
+            Column column = form.Settings.MyGridRowSettings[0].Columns[1];
+            column.HeaderText = "Client";
+            string mine = Path.Combine(fixture.ReportsFolder, "Mine.cfg");
+            form.SaveLayoutAs(mine);
+
+            form.LoadLayout(Path.Combine(fixture.ReportsFolder, "TheBest.cfg"));
+            Assert.NotEqual(new System.Drawing.Point(7, 9), FirstElement(form.MyHeaderDesigner).Location);
+            Assert.Equal("Customer", form.Settings.MyGridRowSettings[0].Columns[1].HeaderText);
+
+            form.LoadLayout(mine);
+            element = FirstElement(form.MyHeaderDesigner);
+            Assert.Equal(name, element.Name);
+            Assert.Equal(new System.Drawing.Point(7, 9), element.Location);
+            Assert.Equal("Client", form.Settings.MyGridRowSettings[0].Columns[1].HeaderText);
+            Assert.Equal("Mine.cfg", fixture.Host.Adapter.LastReportLayout.LastReportLayoutFileName);
+            Assert.Equal(mine, GnrlVars.strReportSettingPathAndFileName);
+        }
+
+        [Fact]
+        public void LandscapePageSetupResizesBothDesignersPages()
+        {
+            ReportDesignForm form = fixture.DesignForm;
+            System.Drawing.Size portrait = form.MyHeaderDesigner.MyDesignerPanel.Size;
+            Assert.True(portrait.Height > portrait.Width);
+            form.Settings.MyPrinterPageSettings.Landscape = true;
+            form.ApplyPageSettings();
+            Assert.Equal(new System.Drawing.Size(portrait.Height, portrait.Width), form.MyHeaderDesigner.MyDesignerPanel.Size);
+            Assert.Equal(new System.Drawing.Size(portrait.Height, portrait.Width), form.MyFooterDesigner.MyDesignerPanel.Size);
+        }
+    }
+}
