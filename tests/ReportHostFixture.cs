@@ -30,6 +30,7 @@ namespace Tests
         public void Dispose()
         {
             string corporation = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Report Settings", Host.Adapter.CorporationPath);
+            if (Directory.Exists(GnrlVars.strReportTempFilesFullPath)) XBasePrinter.DeleteSubDirectoriesAndFiles(GnrlVars.strReportTempFilesFullPath);
             Host.Close();
             Host.Dispose();
             foreach (string file in Directory.GetFiles(corporation, "*", SearchOption.AllDirectories)) File.SetAttributes(file, FileAttributes.Normal);

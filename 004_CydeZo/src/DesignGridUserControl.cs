@@ -580,7 +580,6 @@ namespace CydeZo
 					dataGridViewColumn.FillWeight = column.Width;
 					dataGridViewColumn.Frozen = false;
 					dataGridViewColumn.ReadOnly = true;
-					dataGridViewColumn.Selected = false;
 					// The column Name is the key that links a preview column back to its Column in
 					// the width, order and series handlers.
 					dataGridViewColumn.Name = column.Name;

@@ -40,6 +40,7 @@ namespace CydeZo
             _tabs.TabPages.Add(generalSettingsPage);
             _tabs.Dock = DockStyle.Fill;
             _tabs.RightToLeftLayout = true;
+            _tabs.Selected += Tabs_Selected;
             Controls.Add(_tabs);
 
             MenuStripNew menu = new MenuStripNew();
@@ -165,9 +166,22 @@ namespace CydeZo
                 page.Controls.Add(designGrid);
                 _tabs.TabPages.Insert(2 + _gridPages.Count, page);
                 _gridPages.Add(page);
-                designGrid.MyGridRowSettings = gridRowSettings;
+                page.Tag = gridRowSettings;
             }
             _generalSettingsGrid.SelectedObject = Settings.MyGeneralSettings;
+        }
+
+        /// <summary>
+        /// A grid design is filled once its page shows: under Mono a grid filled before its handle
+        /// exists never gets the placeholder row that the series preview writes into.
+        /// </summary>
+        private void Tabs_Selected(object sender, TabControlEventArgs e)
+        {
+            GridRowSettings gridRowSettings = e.TabPage == null ? null : e.TabPage.Tag as GridRowSettings;
+            if (gridRowSettings == null) return;
+            DesignGridUserControl designGrid = (DesignGridUserControl)e.TabPage.Controls[0];
+            if (designGrid.MyGridRowSettings != gridRowSettings)
+                BeginInvoke((MethodInvoker)delegate { designGrid.MyGridRowSettings = gridRowSettings; });
         }
 
         /// <summary>
