@@ -16,10 +16,17 @@ namespace Tests
 
         public ReportHostFixture()
         {
+            // As the example's Main does: a grid painted while the report walks it may throw under Mono.
+            Application.ThreadException += WriteError;
             Host.Adapter.CorporationPath = "Test" + Guid.NewGuid().ToString("N");
             Host.Show();
             Application.DoEvents();
             DesignForm = Host.Adapter.CreateAndGetReportDesignrForm();
+        }
+
+        private static void WriteError(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            Console.WriteLine(e.Exception);
         }
 
         public string ReportsFolder
@@ -31,6 +38,7 @@ namespace Tests
         {
             string corporation = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Report Settings", Host.Adapter.CorporationPath);
             if (Directory.Exists(GnrlVars.strReportTempFilesFullPath)) XBasePrinter.DeleteSubDirectoriesAndFiles(GnrlVars.strReportTempFilesFullPath);
+            Application.ThreadException -= WriteError;
             Host.Close();
             Host.Dispose();
             foreach (string file in Directory.GetFiles(corporation, "*", SearchOption.AllDirectories)) File.SetAttributes(file, FileAttributes.Normal);

@@ -69,6 +69,7 @@ namespace Tests
             string[] pages = GeneratePages(fixture.DesignForm);
             Assert.Equal(12, pages.Length);
             Assert.True(DarkPixelsInFirstDataRow(pages[0]) > 20);
+            XBasePrinter.DeleteSubDirectoriesAndFiles(GnrlVars.strReportTempFilesFullPath);
 
             GnrlVars.IsLicValid1 = GnrlVars.IsLicValid2 = false;
             pages = GeneratePages(fixture.DesignForm);

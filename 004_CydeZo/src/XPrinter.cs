@@ -423,7 +423,7 @@ namespace CydeZo
                     // Disposed right after drawing, so only one page image is held at a time in
                     // this branch.
                     var image = GetImageFileAsBitmap(strFullFileName);
-                    e.Graphics.DrawImage(image, new Point(0, 0));
+                    e.Graphics.DrawImage(image, new Rectangle(0, 0, image.Width / GnrlVars.intResolutionMultiplier, image.Height / GnrlVars.intResolutionMultiplier));
 
                     e.HasMorePages = PrintedPageIndex < ToPage;
                     image.Dispose();
@@ -441,7 +441,7 @@ namespace CydeZo
                     // Unlike the branch above, this image is kept in TempImage and is not disposed
                     // here.
                     TempImage = GetImageFileAsBitmap(strFullFileName);
-                    e.Graphics.DrawImage(TempImage, new Point(0, 0));
+                    e.Graphics.DrawImage(TempImage, new Rectangle(0, 0, TempImage.Width / GnrlVars.intResolutionMultiplier, TempImage.Height / GnrlVars.intResolutionMultiplier));
 
                     e.HasMorePages = PrintedPageIndex < ToPage;
                     printMutex.ReleaseMutex();

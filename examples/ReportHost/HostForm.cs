@@ -127,6 +127,9 @@ namespace ReportHost
         public static void Main()
         {
             Application.EnableVisualStyles();
+            // The report walks the grids from its own thread; under Mono a grid may be painted
+            // meanwhile and throw. Such an error is written out and the program goes on.
+            Application.ThreadException += (sender, e) => Console.Error.WriteLine(e.Exception);
             Application.Run(new HostForm());
         }
     }
