@@ -25,19 +25,21 @@ namespace ReportHost
         {
             Name = "HostForm";
             Text = "Orders";
-            ClientSize = new Size(900, 600);
+            ClientSize = new Size(900, 640);
             RightToLeft = RightToLeft.Yes;
 
             DataSet data = CreateData();
             // The detail grid is bound through the relation, so it follows the current master row.
-            SetUpGrid(grdOrders, "grdOrders", data, "Orders", new Rectangle(10, 110, 880, 200));
-            SetUpGrid(grdOrderLines, "grdOrderLines", data, "Orders.OrderLines", new Rectangle(10, 320, 880, 170));
+            // The master grid shows all its rows: under Mono, scrolling a grid of a minimized form
+            // from the report's thread can wait forever.
+            SetUpGrid(grdOrders, "grdOrders", data, "Orders", new Rectangle(10, 110, 880, 292));
+            SetUpGrid(grdOrderLines, "grdOrderLines", data, "Orders.OrderLines", new Rectangle(10, 410, 880, 150));
 
             SetUpPanel(pnlHeader, "pnlHeader", new Rectangle(10, 40, 600, 65),
                 "lblCompany", "شرکت :", "txtCompany", "Parsian Trading Co.",
                 "lblDate", "تاریخ :", "txtDate", DateTime.Today.ToString("yyyy/MM/dd"));
             object total = data.Tables["Orders"].Compute("Sum(Amount)", "");
-            SetUpPanel(pnlFooter, "pnlFooter", new Rectangle(10, 495, 600, 65),
+            SetUpPanel(pnlFooter, "pnlFooter", new Rectangle(10, 568, 600, 65),
                 "lblTotal", "جمع کل :", "txtTotal", Convert.ToDecimal(total).ToString("#,##0"),
                 "lblSigned", "امضا :", "txtSigned", "Accounts");
 
