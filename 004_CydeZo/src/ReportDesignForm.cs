@@ -124,6 +124,7 @@ namespace CydeZo
                 SaveReport(Path.Combine(folder, ReportConst.TheBestSettingFileName));
                 notice.Close();
                 ShowSettings();
+                UseLayout(Path.Combine(folder, ReportConst.TheBestSettingFileName));
             }
         }
 
