@@ -14,11 +14,17 @@ namespace Tests
         public readonly HostForm Host = new HostForm();
         public readonly ReportDesignForm DesignForm;
 
-        public ReportHostFixture()
+        public ReportHostFixture(bool thirdGrid = false)
         {
             // As the example's Main does: a grid painted while the report walks it may throw under Mono.
             Application.ThreadException += WriteError;
             Host.Adapter.CorporationPath = "Test" + Guid.NewGuid().ToString("N");
+            if (thirdGrid)
+            {
+                DataGridView grdNotes = new DataGridView { Name = "grdNotes", DataSource = new[] { new { Note = "Paid" } } };
+                Host.Controls.Add(grdNotes);
+                Host.Adapter.MyDataGridViewContainers.Add(new CydeZo.Util.DataGridViewContainer { MyDataGridView = grdNotes });
+            }
             Host.Show();
             Application.DoEvents();
             DesignForm = Host.Adapter.CreateAndGetReportDesignrForm();

@@ -1497,7 +1497,7 @@ namespace CydeZo
             else
             {
                 //this Force a form feed before printing of each row of master grid when the first grid has Number of Rows Printed in each page = 0
-                if (MyAllSettings.MyGeneralSettings.PrintEachRowOfMasterInNewPage && intGridIndex == GnrlVars.intFirstPrintableGridIndex && intRowIndex > 0)
+                if (MyAllSettings.MyGeneralSettings.PrintEachRowOfMasterInNewPage && intGridIndex == GnrlVars.intFirstPrintableGridIndex && MyAllSettings.MyGridRowSettings[intGridIndex].PrintedRowIndex != -1)
                     blnOpenNewImage = true;
             }
             //حالت سطر به سطر for the Master Grid

@@ -390,6 +390,7 @@ namespace CydeZo.Forms
                     dataForm.Minimize();
                     ReportDesigner.LastReportLayout.LastReportLayoutFileName = cbxDocStyle.Text + ReportConst.ReportFileExt;
                     ReportDesigner.LastReportLayout.Save();
+                    printer.XPrintPreview(ReportDesignerUI);
                 }
                 finally
                 {
