@@ -19,7 +19,7 @@ namespace Tests
 
         private static PrintableControl FirstElement(HeaderFooterDesigner designer)
         {
-            return designer.MyDesignerPanel.Controls.OfType<PrintableControl>().OrderBy(c => c.Name).First();
+            return designer.MyDesignerPanel.Controls.OfType<PrintableControl>().Where(c => !c.IsUserLabel).OrderBy(c => c.Name).First();
         }
 
         [Fact]
@@ -29,6 +29,7 @@ namespace Tests
             PrintableControl element = FirstElement(form.MyHeaderDesigner);
             string name = element.Name;
             element.Location = new System.Drawing.Point(7, 9);
+            new CydeZo.Commands.AddNewPrintableControlCommand { Designer = form.MyHeaderDesigner, MyPanel = form.MyHeaderDesigner.MyDesignerPanel }.Execute();
             Column column = form.Settings.MyGridRowSettings[0].Columns[1];
             column.HeaderText = "Client";
             string mine = Path.Combine(fixture.ReportsFolder, "Mine.cfg");
@@ -43,6 +44,7 @@ namespace Tests
             Assert.Equal(name, element.Name);
             Assert.Equal(new System.Drawing.Point(7, 9), element.Location);
             Assert.Equal("Client", form.Settings.MyGridRowSettings[0].Columns[1].HeaderText);
+            Assert.Contains(form.MyHeaderDesigner.MyDesignerPanel.Controls.OfType<PrintableLabel>(), l => l.Name.StartsWith("ExtraLabel_") && l.Text == "برچسب کمکی");
             Assert.Equal("Mine.cfg", fixture.Host.Adapter.LastReportLayout.LastReportLayoutFileName);
             Assert.Equal(mine, GnrlVars.strReportSettingPathAndFileName);
         }

@@ -23,6 +23,8 @@ namespace Tests
             {
                 GnrlVars.IsLicValid1 = GnrlVars.IsLicValid2 = true;
                 DataGridView orders = fixture.Host.grdOrders;
+                // As Design does before the designer opens: the selection is read again.
+                XPrinter.ListOfMasterGridSelectedRows = null;
                 orders.ClearSelection();
                 orders.Rows[1].Selected = true;
                 orders.Rows[4].Selected = true;

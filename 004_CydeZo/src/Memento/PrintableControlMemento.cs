@@ -6,7 +6,7 @@ namespace CydeZo.Memento
 {
     /// <summary>
     /// Saved state of one printable element of the header or footer. A new memento gives a
-    /// printable, visible 100x23 element in black on white.
+    /// printable, visible 100x23 label (bound to no host control) in black on white.
     /// </summary>
     [Serializable]
     public class PrintableControlMemento
@@ -24,6 +24,7 @@ namespace CydeZo.Memento
             Anchor = AnchorStyles.Top | AnchorStyles.Left;
             TextAlign = ContentAlignment.MiddleLeft;
             ImageAlign = ContentAlignment.MiddleCenter;
+            IsJustLabel = true;
             Printable = true;
             Rectangle = new Rectangle(0, 0, 100, 23);
             Name = "";
