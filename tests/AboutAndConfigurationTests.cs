@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using CydeZo;
 using CydeZo.Configuration;
@@ -11,11 +10,6 @@ namespace Tests
 {
     public class AboutAndConfigurationTests
     {
-        private static string Text(Form form, string name)
-        {
-            return ((Control)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Text;
-        }
-
         [Fact]
         public void AboutShowsVersionAndLayoutInUseAndCopiesThem()
         {
@@ -25,11 +19,11 @@ namespace Tests
                 about.Show();
                 string version = typeof(ReportDesignForm).Assembly.GetName().Version.ToString();
                 string layout = Path.Combine(fixture.ReportsFolder, "TheBest.cfg");
-                Assert.Equal(version, Text(about, "txtVersionRelease"));
-                Assert.Equal(layout, Text(about, "txtReportNameValue"));
-                Assert.Equal(fixture.ReportsFolder, Text(about, "txtReportSettingPathValue"));
+                Assert.Equal(version, Private.Field<Control>(about, "txtVersionRelease").Text);
+                Assert.Equal(layout, Private.Field<Control>(about, "txtReportNameValue").Text);
+                Assert.Equal(fixture.ReportsFolder, Private.Field<Control>(about, "txtReportSettingPathValue").Text);
 
-                about.GetType().GetMethod("btnCopyToClipboard_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(about, new object[] { null, EventArgs.Empty });
+                Private.Call(about, "btnCopyToClipboard_Click");
                 Assert.Equal("Version     : " + version + Environment.NewLine + "Report Name : " + layout, Clipboard.GetText());
                 about.Close();
             }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CydeZo;
 using CydeZo.Forms;
@@ -21,25 +20,15 @@ namespace Tests
             fixture.Dispose();
         }
 
-        private static T Member<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        private static void Call(object form, string name)
-        {
-            form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void ExportAsPngLeavesOnePngFilePerPageAndClearsTheTempFolder()
         {
             GnrlVars.IsLicValid1 = GnrlVars.IsLicValid2 = true;
             ExportForm export = new ExportForm(fixture.DesignForm, fixture.DesignForm.Settings, fixture.Host.Adapter);
             export.Show();
-            Call(export, "CbxExportFileType_Enter");
-            Member<ComboBox>(export, "CbxExportFileType").SelectedItem = CydeZo.Enums.EnmImageFormatType.Png;
-            Member<TextBox>(export, "TxtExportFolder").Text = folder;
+            Private.Call(export, "CbxExportFileType_Enter");
+            Private.Field<ComboBox>(export, "CbxExportFileType").SelectedItem = CydeZo.Enums.EnmImageFormatType.Png;
+            Private.Field<TextBox>(export, "TxtExportFolder").Text = folder;
             // Answers "no" to the question whether to open the folder.
             Timer answer = new Timer { Interval = 200 };
             answer.Tick += (sender, e) =>
@@ -49,7 +38,7 @@ namespace Tests
             };
             answer.Start();
 
-            Call(export, "BtnStartExport_Click");
+            Private.Call(export, "BtnStartExport_Click");
             answer.Stop();
 
             string[] files = Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f).ToArray();

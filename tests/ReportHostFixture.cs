@@ -51,4 +51,20 @@ namespace Tests
             Directory.Delete(corporation, true);
         }
     }
+
+    /// <summary>
+    /// Reaches a form's own controls and handlers, as a click would.
+    /// </summary>
+    internal static class Private
+    {
+        public static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+        }
+
+        public static void Call(object form, string name, object sender = null)
+        {
+            form.GetType().GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { sender, EventArgs.Empty });
+        }
+    }
 }

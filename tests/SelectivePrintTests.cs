@@ -11,11 +11,6 @@ namespace Tests
 {
     public class SelectivePrintTests
     {
-        private static T Member<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         [Fact]
         public void SelectedRowsOptionPrintsOnlyTheSelectedMasterRows()
         {
@@ -30,7 +25,7 @@ namespace Tests
                 orders.Rows[4].Selected = true;
                 SelectiveGridAndRowForm form = new SelectiveGridAndRowForm(fixture.DesignForm, fixture.DesignForm.Settings, fixture.Host.Adapter);
                 form.Show();
-                Member<RadioButton>(form, "rdoPrintSelectedRows").PerformClick();
+                Private.Field<RadioButton>(form, "rdoPrintSelectedRows").PerformClick();
                 form.Close();
 
                 string[] pages = ReportPreviewTests.GeneratePages(fixture.DesignForm);
@@ -46,7 +41,7 @@ namespace Tests
             {
                 SelectiveGridAndRowForm form = new SelectiveGridAndRowForm(fixture.DesignForm, fixture.DesignForm.Settings, fixture.Host.Adapter);
                 form.Show();
-                CheckedListBox grids = Member<CheckedListBox>(form, "chklstGridsToPrint");
+                CheckedListBox grids = Private.Field<CheckedListBox>(form, "chklstGridsToPrint");
                 Assert.Equal(3, grids.CheckedIndices.Count);
                 string messages = "";
                 Timer answer = new Timer { Interval = 200 };
@@ -61,7 +56,7 @@ namespace Tests
                 };
                 answer.Start();
                 grids.SetItemChecked(1, false);
-                form.GetType().GetMethod("chklstGridsToPrint_SelectedIndexChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { grids, EventArgs.Empty });
+                Private.Call(form, "chklstGridsToPrint_SelectedIndexChanged", grids);
                 answer.Stop();
 
                 Assert.Contains(CydeZo.Regional.DisplayNames.OnlySubsequentGridsCanBeSelected.Trim(), messages);
