@@ -103,7 +103,6 @@ namespace CydeZo
             if (_initialized) return;
             _initialized = true;
             if (Settings.MyGridRowSettings.Count == 0) CreateGridRowSettings();
-            ApplyPageSettings();
 
             string folder = _adapter.ReportsFolder;
             if (Directory.Exists(folder) && Directory.GetFiles(folder, "*" + ReportConst.ReportFileExt).Length > 0)
@@ -119,6 +118,7 @@ namespace CydeZo
                 notice.Show();
                 notice.Refresh();
                 Directory.CreateDirectory(folder);
+                ApplyPageSettings();
                 MyHeaderDesigner.ResetHeaderFooterDefinitions();
                 MyFooterDesigner.ResetHeaderFooterDefinitions();
                 SaveReport(Path.Combine(folder, ReportConst.TheBestSettingFileName));
@@ -315,11 +315,11 @@ namespace CydeZo
 
         /// <summary>
         /// Previews the report, or for Export leaves its page files, named with the export format,
-        /// in GnrlVars.strReportTempFilesFullPath. saveLayout first saves the last used layout.
+        /// in GnrlVars.strReportTempFilesFullPath. Every caller passes false as the first argument,
+        /// which changes nothing here.
         /// </summary>
         public void PrepareReportToPreview(bool saveLayout, Enums.EnmReasonToCallPreview reasonToCallPreview)
         {
-            if (saveLayout) SaveReport(Path.Combine(_adapter.ReportsFolder, _adapter.LastReportLayout.LastReportLayoutFileName));
             CalculatePrintSerieBasedOnAllGrids(Settings);
             GnrlVars.ReasonToCallPreview = reasonToCallPreview;
             XPrinter printer = new XPrinter(_adapter, this, Settings, MyHeaderDesigner, MyFooterDesigner, MyDataGridViews);
