@@ -49,6 +49,27 @@ namespace Tests
             Assert.Equal(mine, GnrlVars.strReportSettingPathAndFileName);
         }
 
+        private static string[] Rectangles(ReportDesignForm form)
+        {
+            return form.MyHeaderDesigner.MyDesignerPanel.Controls.OfType<PrintableControl>()
+                .Concat(form.MyFooterDesigner.MyDesignerPanel.Controls.OfType<PrintableControl>())
+                .Select(c => c.Name.Substring(0, c.Name.LastIndexOf('_')) + " " + c.Bounds).OrderBy(r => r).ToArray();
+        }
+
+        [Fact]
+        public void DesignerOfANewRunKeepsTheSavedLayoutsElementsWhereTheyWere()
+        {
+            string[] firstRun = Rectangles(fixture.DesignForm);
+            Assert.Equal(8, firstRun.Length);
+            using (ReportHost.HostForm host = new ReportHost.HostForm())
+            {
+                host.Adapter.CorporationPath = fixture.Host.Adapter.CorporationPath;
+                host.Show();
+                System.Windows.Forms.Application.DoEvents();
+                Assert.Equal(firstRun, Rectangles(host.Adapter.CreateAndGetReportDesignrForm()));
+            }
+        }
+
         [Fact]
         public void LandscapePageSetupResizesBothDesignersPages()
         {
