@@ -78,6 +78,19 @@ namespace Tests
         }
 
         [Fact]
+        public void HostHooksHideCellTextAndReadTheHeaderElements()
+        {
+            GnrlVars.IsLicValid1 = GnrlVars.IsLicValid2 = GnrlVars.IsLicValid3 = GnrlVars.IsLicValid4 = GnrlVars.IsLicValid5 = true;
+            List<string> elements = new List<string>();
+            fixture.Host.Adapter.ReadGridsCellText += (sender, gridIndex, rowIndex, columnIndex, cellData, row, e) => e.DisplayText = false;
+            fixture.Host.Adapter.ReadHeaderFooterControlText += (sender, control, e) => elements.Add(control.Name);
+            string[] pages = GeneratePages(fixture.DesignForm);
+            Assert.Equal(0, DarkPixelsInFirstDataRow(pages[0]));
+            Assert.Contains("txtCompany", elements);
+            Assert.Contains("txtDate", elements);
+        }
+
+        [Fact]
         public void GridWiderThanThePageTakesMoreThanOneSeries()
         {
             CydeZo.Settings.AllSettings settings = fixture.DesignForm.Settings;
