@@ -59,14 +59,25 @@ namespace Tests
         [Fact]
         public void DesignerOfANewRunKeepsTheSavedLayoutsElementsWhereTheyWere()
         {
-            string[] firstRun = Rectangles(fixture.DesignForm);
-            Assert.Equal(8, firstRun.Length);
+            ReportDesignForm form = fixture.DesignForm;
+            string[] theBest = Rectangles(form);
+            Assert.Equal(8, theBest.Length);
+            form.Settings.MyPrinterPageSettings.Landscape = true;
+            form.ApplyPageSettings();
+            string wide = Path.Combine(fixture.ReportsFolder, "Wide.cfg");
+            form.SaveLayoutAs(wide);
+            string[] firstRun = Rectangles(form);
             using (ReportHost.HostForm host = new ReportHost.HostForm())
             {
                 host.Adapter.CorporationPath = fixture.Host.Adapter.CorporationPath;
                 host.Show();
                 System.Windows.Forms.Application.DoEvents();
-                Assert.Equal(firstRun, Rectangles(host.Adapter.CreateAndGetReportDesignrForm()));
+                ReportDesignForm newRun = host.Adapter.CreateAndGetReportDesignrForm();
+                Assert.Equal(firstRun, Rectangles(newRun));
+                newRun.LoadLayout(Path.Combine(fixture.ReportsFolder, "TheBest.cfg"));
+                Assert.Equal(theBest, Rectangles(newRun));
+                newRun.LoadLayout(wide);
+                Assert.Equal(firstRun, Rectangles(newRun));
             }
         }
 

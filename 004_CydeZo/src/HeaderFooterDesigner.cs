@@ -1102,6 +1102,9 @@ namespace CydeZo
             }
            
             PrintableControl printableCtrl;
+            // The elements are anchored to the page's top right: they are placed in a page of the
+            // width they were saved in, so a later page resize moves them as it should.
+            pnlDesigner.Width = memento.DesignerWidth;
 
             foreach (PrintableControlMemento printCtrlMemento in memento.PrintableControlMementos)
             {

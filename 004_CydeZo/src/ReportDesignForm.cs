@@ -103,9 +103,6 @@ namespace CydeZo
             if (_initialized) return;
             _initialized = true;
             if (Settings.MyGridRowSettings.Count == 0) CreateGridRowSettings();
-            // The pages are sized before a layout places its elements in them: sizing them later
-            // would move every element, as they are anchored to the page's top right.
-            ApplyPageSettings();
 
             string folder = _adapter.ReportsFolder;
             if (Directory.Exists(folder) && Directory.GetFiles(folder, "*" + ReportConst.ReportFileExt).Length > 0)
@@ -121,6 +118,7 @@ namespace CydeZo
                 notice.Show();
                 notice.Refresh();
                 Directory.CreateDirectory(folder);
+                ApplyPageSettings();
                 MyHeaderDesigner.ResetHeaderFooterDefinitions();
                 MyFooterDesigner.ResetHeaderFooterDefinitions();
                 SaveReport(Path.Combine(folder, ReportConst.TheBestSettingFileName));
