@@ -29,6 +29,8 @@ namespace Tests
             Private.Call(export, "CbxExportFileType_Enter");
             Private.Field<ComboBox>(export, "CbxExportFileType").SelectedItem = CydeZo.Enums.EnmImageFormatType.Png;
             Private.Field<TextBox>(export, "TxtExportFolder").Text = folder;
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "kept");
             // Answers "no" to the question whether to open the folder.
             Timer answer = new Timer { Interval = 200 };
             answer.Tick += (sender, e) =>
@@ -42,8 +44,8 @@ namespace Tests
             answer.Stop();
 
             string[] files = Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f).ToArray();
-            Assert.Equal(Enumerable.Range(1, 12).Select(i => string.Format("Page{0:D8}.Png", i)), files);
-            using (System.Drawing.Image page = System.Drawing.Image.FromFile(Path.Combine(folder, files[0])))
+            Assert.Equal(new[] { "notes.txt" }.Concat(Enumerable.Range(1, 12).Select(i => string.Format("Page{0:D8}.Png", i))), files);
+            using (System.Drawing.Image page = System.Drawing.Image.FromFile(Path.Combine(folder, files[1])))
                 Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, page.RawFormat);
             Assert.False(Directory.Exists(GnrlVars.strReportTempFilesFullPath));
             export.Close();

@@ -82,6 +82,41 @@ namespace Tests
         }
 
         [Fact]
+        public void LayoutSavedUnderADecimalCommaCultureKeepsAFractionalFontSize()
+        {
+            ReportDesignForm form = fixture.DesignForm;
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                FirstElement(form.MyHeaderDesigner).Font = new System.Drawing.Font("Tahoma", 8.25f);
+                string comma = Path.Combine(fixture.ReportsFolder, "Comma.cfg");
+                form.SaveLayoutAs(comma);
+                form.LoadLayout(Path.Combine(fixture.ReportsFolder, "TheBest.cfg"));
+                form.LoadLayout(comma);
+                Assert.Equal(8.25f, FirstElement(form.MyHeaderDesigner).Font.Size);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void EachLastUsedLayoutRecordIsSavedToItsOwnFile()
+        {
+            string first = Path.Combine(fixture.ReportsFolder, "LastUsed_First.xml"), second = Path.Combine(fixture.ReportsFolder, "LastUsed_Second.xml");
+            new CydeZo.Settings.LastUsedReportLayout(first) { LastReportLayoutFileName = "First.cfg" }.Save();
+            new CydeZo.Settings.LastUsedReportLayout(second) { LastReportLayoutFileName = "Second.cfg" }.Save();
+            CydeZo.Settings.LastUsedReportLayout loaded = CydeZo.Settings.LastUsedReportLayout.Load(first);
+            CydeZo.Settings.LastUsedReportLayout.Load(second);
+            loaded.LastReportLayoutFileName = "Mine.cfg";
+            loaded.Save();
+            Assert.Equal("Mine.cfg", CydeZo.Settings.LastUsedReportLayout.Load(first).LastReportLayoutFileName);
+            Assert.Equal("Second.cfg", CydeZo.Settings.LastUsedReportLayout.Load(second).LastReportLayoutFileName);
+        }
+
+        [Fact]
         public void LandscapePageSetupResizesBothDesignersPages()
         {
             ReportDesignForm form = fixture.DesignForm;

@@ -106,6 +106,47 @@ namespace Tests
         }
 
         [Fact]
+        public void MoveLastGoesToTheLastRowInTheSameColumn()
+        {
+            GnrlVars.intMaxSerieOfPages = 3;
+            using (CydeZo.Forms.PreviewForm preview = new CydeZo.Forms.PreviewForm(null, CydeZo.Enums.EnmImageFormatType.Png, fixture.DesignForm))
+            {
+                preview.Path = Path.GetTempPath();
+                preview.PageCount = 9;
+                foreach (int page in new[] { 1, 2, 3 })
+                {
+                    preview.CurrentPageIndex = page;
+                    Private.Call(preview, "btnMoveLast_Click");
+                    Assert.Equal(page + 6, preview.CurrentPageIndex);
+                }
+            }
+        }
+
+        [Fact]
+        public void DesignGridSeriesGoOnWithTheSpilledPartAndEndOnTheEdge()
+        {
+            CydeZo.Settings.AllSettings settings = fixture.DesignForm.Settings;
+            CydeZo.Settings.GridRowSettings orders = settings.MyGridRowSettings[0];
+            List<Column> columns = orders.Columns.Where(c => c.IsPrintable).ToList();
+            DesignGridUserControl designGrid = new DesignGridUserControl(settings.MyPrinterPageSettings);
+            fixture.DesignForm.Controls.Add(designGrid);
+            int width = settings.MyPrinterPageSettings.PaperSize.Width - settings.MyPrinterPageSettings.Margins.Left - settings.MyPrinterPageSettings.Margins.Right;
+
+            // The second column crosses the edge by 173: the third starts there, crosses by 6,
+            // and the fourth opens series 3.
+            int[] crossing = { 500 - orders.Indent, 300, width - 167, 50 };
+            for (int i = 0; i < 4; i++) columns[i].Width = crossing[i];
+            designGrid.MyGridRowSettings = orders;
+            Assert.Equal(new[] { 1, 1, 2, 3 }, columns.Select(c => c.PrintSeriesIndex));
+
+            // The last column ends exactly on the edge: one series.
+            int[] exact = { width - 500 - orders.Indent, 100, 100, 300 };
+            for (int i = 0; i < 4; i++) columns[i].Width = exact[i];
+            designGrid.MyGridRowSettings = orders;
+            Assert.Equal(1, GnrlVars.intMaxSerieOfPages);
+        }
+
+        [Fact]
         public void FirstLayoutKeepsItsHeaderElementsWhenLoaded()
         {
             DesignHeaderFooterMemento designed = fixture.DesignForm.MyHeaderDesigner.CreateMemento();

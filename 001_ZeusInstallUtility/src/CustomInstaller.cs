@@ -24,8 +24,9 @@ namespace Zeus.InstallUtility
             String dirPath = Context.Parameters["name"];
             String source = Context.Parameters["source"];
             // The name parameter must end with a path separator, because the file name is appended
-            // directly. Both values reach the program as one semicolon-separated argument.
-            Process.Start(dirPath + "Zeus.InstallCompletion.exe", String.Format("{0};{1}", dirPath, source));
+            // directly. Both values reach the program as one semicolon-separated argument, quoted so that
+            // spaces don't split it; trailing backslashes are doubled so they don't escape the closing quote.
+            Process.Start(dirPath + "Zeus.InstallCompletion.exe", String.Format("\"{0}\"", System.Text.RegularExpressions.Regex.Replace(String.Format("{0};{1}", dirPath, source), @"(\\+)$", "$1$1")));
             
             // Carry on with standard behaviour.
             base.OnAfterInstall(savedState);

@@ -440,6 +440,7 @@ namespace CydeZo
 		    int oldIndent = this.MyGridRowSettings.Indent;
 		    newColumnSettingsForm.SelectedObject = this.MyGridRowSettings;
 			newColumnSettingsForm.ShowDialog();
+			newColumnSettingsForm.Dispose();
 
 		    if (oldIndent != this.MyGridRowSettings.Indent)
 		    {
@@ -704,7 +705,8 @@ namespace CydeZo
 		/// right margins. Every column first gets PrintSeriesIndex 0, so a column that is not in
 		/// the preview stays at 0. Example: width 700, Indent 20, widths 300, 300 and 200. The
 		/// first two columns end at 320 and 620, both in series 1. The third ends at 820, so it is
-		/// marked "&lt;[80][120]&gt;" and the count moves to series 2, starting at 700 - 620 = 80.
+		/// marked "&lt;[80][120]&gt;" and the count moves to series 2, starting at the 120 that
+		/// spilled over (820 - 700).
 		/// </summary>
 		public void CalculatePrintSerieBasedOnCurrentDesignGridUserControl()
 		{
@@ -828,9 +830,10 @@ namespace CydeZo
 		                        );
 		                }
 
+		                // The next series starts with the part that spilled over (T - P).
 		                serieNo = serieNo + 1;
 		                totalColumnWidth = totalColumnWidth - dataGridViewColumnPreview.Width;
-		                totalColumnWidth = printableWidth - totalColumnWidth;
+		                totalColumnWidth = dataGridViewColumnPreview.Width - (printableWidth - totalColumnWidth);
 		            }
 		            else
 		            {
@@ -844,8 +847,9 @@ namespace CydeZo
 		            }
 		        }
 
-                // The series number reached after the last column is stored here.
-                GnrlVars.intMaxSerieOfPages = serieNo;
+                // The series number reached after the last column is stored here, less the empty
+                // series a last column ending exactly on the edge opened.
+                GnrlVars.intMaxSerieOfPages = (totalColumnWidth == 0 && serieNo > 1) ? serieNo - 1 : serieNo;
 
 			this.grdColumnsPropertiesSetting.Refresh();
 		    }

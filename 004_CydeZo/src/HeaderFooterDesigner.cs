@@ -441,8 +441,8 @@ namespace CydeZo
         }
 
         /// <summary>
-        /// Returns the point with the greatest Y among the panel's non-ignored controls, or (0,0)
-        /// if the panel is empty. The caller uses it to place the next panel.
+        /// Returns the point with the greatest Y among the panel's non-ignored controls, or
+        /// resetPoint if the panel has none. The caller uses it to place the next panel.
         /// </summary>
         protected Point ResetPanel(Panel panel, Point resetPoint)
         {
@@ -451,7 +451,7 @@ namespace CydeZo
             foreach (string s in ignoreCntrls)
                 allIgnoredCntrls.Add(s);
 
-            Point maxPoint = new Point(0, 0);
+            Point maxPoint = resetPoint;
             foreach (Control control in panel.Controls)
             {
                 if (allIgnoredCntrls.Contains(control.GetType().FullName))
@@ -649,7 +649,12 @@ namespace CydeZo
                 ((PrintableBoundableControl)printableCtrl).Control = control;
             }
             printableCtrl.SetMemento(printableControlMemento);
-            printableCtrl.Name = control.Name + "_" + (pnlDesigner.Controls.Count + 1).ToString();
+            // The number is raised past any name still in use, so a copy made after a delete gets a
+            // name of its own.
+            int number = pnlDesigner.Controls.Count + 1;
+            while (pnlDesigner.Controls.ContainsKey(control.Name + "_" + number) || _printableControls.ContainsKey(control.Name + "_" + number))
+                number++;
+            printableCtrl.Name = control.Name + "_" + number.ToString();
             printableCtrl.MyPropertyGrid = myPropertyGrid;
             // Must come before CreateControlTreeNode, which skips controls that have no Parent.
             pnlDesigner.Controls.Add(printableCtrl);
@@ -720,9 +725,8 @@ namespace CydeZo
         {
             if (control == null) return;
             TreeNode node = GetPrintableControlNode(control);
-            // The node found is a child of the root node, not a top-level node of
-            // tvReportControls, so removing it from tvReportControls.Nodes leaves it where it is.
-            if (node != null) tvReportControls.Nodes.Remove(node);
+            // The node found is a child of the root node, so it is removed from its parent.
+            if (node != null) node.Remove();
         }
 
         protected virtual void InitializeCulture()
@@ -761,7 +765,7 @@ namespace CydeZo
                 {
                     // An index past the end of Controls returns null instead of throwing, so that
                     // step is skipped and the search carries on from the current control.
-                    Control cc = ctrl.Controls[lstPath[i]];
+                    Control cc = lstPath[i] < ctrl.Controls.Count ? ctrl.Controls[lstPath[i]] : null;
                     if (cc != null)
                     {
                         ctrl = cc;
@@ -992,6 +996,7 @@ namespace CydeZo
                         printableCtrl.SetMemento(newMemento);
                         printableCtrl.MyPropertyGrid = myPropertyGrid;
                         pnlDesigner.Controls.Add(printableCtrl);
+                        CreateControlTreeNode(printableCtrl);
                         
                         if (maxPanelHeight < (x + height))
                         {
@@ -1041,7 +1046,7 @@ namespace CydeZo
         /// the size tracker that DisposeAllControls keeps. When no panels are set yet, DesignerType
         /// is inferred from whether the saved panel names match the adapter's header or footer
         /// panels, and the panels are taken from the adapter. Bound copies whose path no longer
-        /// resolves are skipped silently. No tree nodes are rebuilt.
+        /// resolves are skipped silently. The report tree gets a node for each element again.
         /// </summary>
         public void SetMemento(DesignHeaderFooterMemento memento)
         {
@@ -1052,6 +1057,7 @@ namespace CydeZo
             {
                 pnlDesigner.Controls[i].Dispose();
             }
+            GetMasterReportNode().Nodes.Clear();
             if (_reportDesigner == null)
             {
                 // This falls back to a static adapter when none was assigned. The adapter is
@@ -1066,7 +1072,7 @@ namespace CydeZo
             {
                 bool tmpIsHeaderPanel = DesignerType == EnmHeaderFooterDesignerType.Header;
                 bool tmpIsFooterPanel = DesignerType == EnmHeaderFooterDesignerType.Footer;
-                if (tmpIsHeaderPanel)
+                if (!tmpIsFooterPanel)
                 {
                     PanelContainer hp;
                     foreach (PanelContainer hmj in memento.PanelContainersMementos)
@@ -1127,6 +1133,7 @@ namespace CydeZo
                 printableCtrl.SetMemento(printCtrlMemento);
                 printableCtrl.MyPropertyGrid = myPropertyGrid;
                 pnlDesigner.Controls.Add(printableCtrl);
+                CreateControlTreeNode(printableCtrl);
             }
             pnlDesigner.ResumeLayout();
             

@@ -489,8 +489,9 @@ namespace CydeZo
             {
 
 
-                // Overwrites any value set on ReportSettingRootDirectory on every read.
-                this.ReportSettingRootDirectory = Environment.GetFolderPath(
+                // A root set on ReportSettingRootDirectory is kept; without one, the documents folder.
+                if (string.IsNullOrEmpty(this.ReportSettingRootDirectory))
+                    this.ReportSettingRootDirectory = Environment.GetFolderPath(
                      Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "Report Settings";
 
 

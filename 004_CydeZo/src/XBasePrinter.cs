@@ -917,7 +917,7 @@ namespace CydeZo
             // The summary band sits 10 units above the page-number band. Example: bottom 1000,
             // page-number band 30 and summary 40 put its top at 920.
             return new Rectangle(destination.Left, destination.Bottom - pgHeight
-                                                   - HeightOfPageSummaryTitleAndRow - 10, destination.Right, destination.Bottom - pgHeight - 10);
+                                                   - HeightOfPageSummaryTitleAndRow - 10, destination.Width, HeightOfPageSummaryTitleAndRow);
         }
 
         /// <summary>
@@ -1328,7 +1328,7 @@ sf.Alignment = StringAlignment.Center;
                 if (column.Summary && !string.IsNullOrEmpty(column.SummaryTitle))
                 {
                     Font font = MyAllSettings.MyGridRowSettings[gridViewIndex].TitleRowStyle.Font;
-                    SizeF sizeF = graphics.MeasureString(column.HeaderText, font, column.Width * GnrlVars.intResolutionMultiplier);
+                    SizeF sizeF = graphics.MeasureString(column.SummaryTitle, font, column.Width * GnrlVars.intResolutionMultiplier);
                     // Text is measured at a layout width scaled up by intResolutionMultiplier and
                     // then scaled back down. Example: multiplier 4 and column width 100 give a
                     // width of 400. A measured height of 62 gives 15.5, which Convert.ToInt32

@@ -160,7 +160,7 @@ namespace CydeZo
                 {
                     string strFolderName;
                     if (Features.FeatureMultiRunOnAComputer == EnmFeatureType.Allowed)
-                        strFolderName = DateTime.Now.ToString("dd-MM-yyyy HH-mm-ss tt");
+                        strFolderName = DateTime.Now.ToString("dd-MM-yyyy HH-mm-ss tt") + " " + System.Diagnostics.Process.GetCurrentProcess().Id;
                     else
                         strFolderName = Guid.NewGuid().ToString().Replace("-", "");
 
@@ -438,8 +438,10 @@ namespace CydeZo
                     while (!File.Exists(strFullFileName))
                         System.Windows.Forms.Application.DoEvents();
 
-                    // Unlike the branch above, this image is kept in TempImage and is not disposed
-                    // here.
+                    // Unlike the branch above, this image is kept in TempImage until the next page
+                    // replaces it.
+                    if (TempImage != null)
+                        TempImage.Dispose();
                     TempImage = GetImageFileAsBitmap(strFullFileName);
                     e.Graphics.DrawImage(TempImage, new Rectangle(0, 0, TempImage.Width / GnrlVars.intResolutionMultiplier, TempImage.Height / GnrlVars.intResolutionMultiplier));
 
@@ -751,9 +753,11 @@ namespace CydeZo
             catch (Exception ex) {
                 // The runtime raises ThreadAbortException again at the end of the catch block, so
                 // this return does not end the abort. Any other error stops the loop, and the
-                // count is still returned.
+                // count is still returned; PageIndex goes back to the last page saved, so the print
+                // side never waits for a file that was not written.
                 if (ex is System.Threading.ThreadAbortException)
                     return noOfPagesInWideImage;
+                PageIndex = curPageIndex - 1;
             }
             return noOfPagesInWideImage;
         }
@@ -1436,9 +1440,9 @@ namespace CydeZo
             if (intRowIndex == intLastRowIndexOfCurrentDataGridView && blnLastGridHasFixNoOfRows && intGridIndex == GnrlVars.intLastPrintableGridIndex)
             {
                 int firstRelatedRowHeight = GetSpaceNeededForBottomOfPage();
-                // With 5 rows per page and a last row index of 7, 5 minus (7 mod 5) gives 3 blank
-                // rows. A remainder of 0 gives a full 5.
-                int numberOfBlankRows = MyAllSettings.MyGridRowSettings[intGridIndex].NumberOfRowsPerPage - (int)decimal.Remainder(intLastRowIndexOfCurrentDataGridView, MyAllSettings.MyGridRowSettings[intGridIndex].NumberOfRowsPerPage);
+                // With 5 rows per page and a last row index of 7 (8 rows), 5 minus (8 mod 5) gives 2
+                // blank rows. A remainder of 0 gives a full 5.
+                int numberOfBlankRows = MyAllSettings.MyGridRowSettings[intGridIndex].NumberOfRowsPerPage - (int)decimal.Remainder(intLastRowIndexOfCurrentDataGridView + 1, MyAllSettings.MyGridRowSettings[intGridIndex].NumberOfRowsPerPage);
                 for (int j = 1; j <= numberOfBlankRows; j++)
                 {
                     // Each blank row reuses the height of the row just printed and stops at the
@@ -2101,7 +2105,7 @@ namespace CydeZo
                 }
             }
             catch {
-            
+                successfulPrinting = false;
             }
             finally {
                 GnrlVars.IsLicValid5 = true;
@@ -2182,7 +2186,8 @@ namespace CydeZo
 
         /// <summary>
         /// Body of the generator thread. It writes every page file into Path and then sets
-        /// IsCreatingFilesFinished. Any exception ends generation without a message.
+        /// IsCreatingFilesFinished. Any exception ends generation without a message, and sets it
+        /// too, so the print side stops waiting.
         /// </summary>
         public virtual void PrintAllGrids()
         {
@@ -2196,10 +2201,13 @@ namespace CydeZo
                 IsCreatingFilesFinished = false;
 
                 GnrlVars.intFirstPrintableGridIndex = GetFirstPrintableGridNo();
-                // With no printable grid, nothing is generated and IsCreatingFilesFinished stays
-                // false.
+                // With no printable grid, nothing is generated and IsCreatingFilesFinished is set,
+                // so the print side stops waiting.
                 if (GnrlVars.intFirstPrintableGridIndex == -1)
+                {
+                    IsCreatingFilesFinished = true;
                     return;
+                }
 
                 GnrlVars.intLastPrintableGridIndex = GetLastPrintableGridNo();
                 GnrlVars.intNumberOfPrintableGrids = GetNumberOfPrintableGrids();
@@ -2250,6 +2258,7 @@ namespace CydeZo
             }
             catch
             {
+                IsCreatingFilesFinished = true;
             }
         }
 

@@ -1,6 +1,5 @@
 // Stand-in for Zeus.InstallCompletion.exe, another program of the product that is not in this repository.
-// It records what the installer handed on: "<install folder>;<source>", unquoted, so a folder or source
-// with spaces arrives as several arguments; they are joined again with single spaces.
+// It records what the installer handed on: the one argument "<install folder>;<source>".
 using System;
 using System.IO;
 
@@ -12,15 +11,14 @@ namespace Zeus.InstallCompletion
 
         public static int Main(string[] args)
         {
-            if (args.Length == 0)
+            if (args.Length != 1)
             {
                 Console.WriteLine("Usage: Zeus.InstallCompletion.exe \"<install folder>;<source>\"");
                 return 1;
             }
-            string argument = String.Join(" ", args);
-            int separator = argument.IndexOf(';');
-            string folder = separator < 0 ? argument : argument.Substring(0, separator);
-            string source = separator < 0 ? "" : argument.Substring(separator + 1);
+            int separator = args[0].IndexOf(';');
+            string folder = separator < 0 ? args[0] : args[0].Substring(0, separator);
+            string source = separator < 0 ? "" : args[0].Substring(separator + 1);
             string record = "Folder: " + folder + Environment.NewLine + "Source: " + source + Environment.NewLine;
             Console.Write(record);
             File.WriteAllText(Path.Combine(folder, RecordFileName), record);

@@ -61,9 +61,11 @@ namespace CydeZo.Forms
                 // temp folder, then the destination is emptied, the files are copied over, and the
                 // temp folder is cleared.
                 this.MyReportDesignerFormLocal.PrepareReportToPreview(false, CydeZo.Enums.EnmReasonToCallPreview.Export);
-                // This removes everything already inside the chosen folder, not only files from an
-                // earlier export.
-                CydeZo.XBasePrinter.DeleteSubDirectoriesAndFiles(this.TxtExportFolder.Text);
+                // Only the page files of an earlier export are removed; the folder's other files
+                // and subfolders stay.
+                if (System.IO.Directory.Exists(this.TxtExportFolder.Text))
+                    foreach (string pageFile in System.IO.Directory.GetFiles(this.TxtExportFolder.Text, "Page????????.*"))
+                        System.IO.File.Delete(pageFile);
                 CydeZo.XBasePrinter.CopySourceFilesToDestination(CydeZo.GnrlVars.strReportTempFilesFullPath, this.TxtExportFolder.Text);
                 CydeZo.XBasePrinter.DeleteSubDirectoriesAndFiles(CydeZo.GnrlVars.strReportTempFilesFullPath);
                 this.Cursor = Cursors.Default;

@@ -706,13 +706,14 @@ namespace CydeZo.Forms
 			{
 				if (MyImageGeneratorThread.IsAlive)
 				{
-					// The cancel flag is raised only while the generator thread is running.
-					if (MyImageGeneratorThread.ThreadState == ThreadState.Running)
+					// The cancel flag is raised while the generator thread is alive, also while it
+					// sleeps or waits.
+					if (MyImageGeneratorThread.ThreadState != ThreadState.Stopped)
 					{
 						try
 						{
 							GnrlVars.blnReportGenerationCanceledByUser = true;
-							picReportPreview.Image = null;
+							DisplayNothing();
 						}
 						catch
 						{ }
@@ -837,7 +838,7 @@ namespace CydeZo.Forms
 			if (GnrlVars.intMaxSerieOfPages == 1)
 				CurrentPageIndex = PageCount;
 			else
-				CurrentPageIndex = PageCount - (GnrlVars.intMaxSerieOfPages - (CurrentPageIndex % (GnrlVars.intMaxSerieOfPages)));
+				CurrentPageIndex = PageCount - (GnrlVars.intMaxSerieOfPages - ((CurrentPageIndex - 1) % (GnrlVars.intMaxSerieOfPages) + 1));
 			MoveToLocationOfPage(location);
 			ShowPageNumbers();
 		}
@@ -943,7 +944,7 @@ namespace CydeZo.Forms
 						SendMessage(txtPageIndex.Handle, WM_SCROLL, (IntPtr) SB_LINELEFT, IntPtr.Zero);
 						break;
 					case 39: // RightArrow
-						SendMessage(txtPageIndex.Handle, WM_VSCROLL, (IntPtr) SB_LINERIGHT, IntPtr.Zero);
+						SendMessage(txtPageIndex.Handle, WM_SCROLL, (IntPtr) SB_LINERIGHT, IntPtr.Zero);
 						break;
 					case 38: // UpArrow
 						MoveToLocationOfPage(EnmLocations.ScrollUp);
@@ -993,8 +994,8 @@ namespace CydeZo.Forms
 					picReportPreview.VerticalScroll.Value = Gap;
 					break;
 				case EnmLocations.BottomOfPage:
-					if (picReportPreview.VerticalScroll.Value > Gap)
-						picReportPreview.VerticalScroll.Value = (picReportPreview.VerticalScroll.Value - Gap);
+					if (picReportPreview.VerticalScroll.Maximum > Gap)
+						picReportPreview.VerticalScroll.Value = (picReportPreview.VerticalScroll.Maximum - Gap);
 					break;
 				case EnmLocations.ScrollUp:
 					// Scrolls by SB_ENDSCROLL pixels. The guard keeps the value from going below
@@ -1064,9 +1065,12 @@ namespace CydeZo.Forms
 					string fileName = string.Format("Page{0:D8}.{1}", PrintedPageIndex, _imageFormat);
 					string fullFileName = System.IO.Path.Combine(this.Path, fileName);
 					// The generator may not have written this page yet. This waits, pumping UI
-					// messages, for as long as the file is absent.
-					while (!File.Exists(fullFileName))
+					// messages, while the file is absent and the generator still runs; a page it
+					// never wrote ends the job.
+					while (!File.Exists(fullFileName) && MyImageGeneratorThread != null && MyImageGeneratorThread.IsAlive)
 						Application.DoEvents();
+					if (!File.Exists(fullFileName))
+						return;
 
 					Image myImage = new Bitmap(fullFileName);
 					e.Graphics.DrawImage(myImage, new Point(0, 0));

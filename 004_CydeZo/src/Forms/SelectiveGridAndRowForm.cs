@@ -167,18 +167,19 @@ namespace CydeZo.Forms
         private void SelectiveGridAndRowForm_Load(object sender, EventArgs e)
         {
 
-            // PerformClick checks the radio button, and its CheckedChanged handler writes the same
-            // option back. An option with no case leaves every button unchecked.
+            // Checked is set directly, as PerformClick does nothing before the form is visible; the
+            // CheckedChanged handler writes the same option back. An option with no case leaves
+            // every button unchecked.
             switch (this.MyAllSettingsLocal.MyGeneralSettings.RowsPrintOption)
             {
                 case Settings.EnmRowsPrintOptions.AllRows:
-                    this.rdoPrintAllRows.PerformClick();
+                    this.rdoPrintAllRows.Checked = true;
                     break;
                 case Settings.EnmRowsPrintOptions.CurRows:
-                    this.rdoPrintCurrentRow.PerformClick();
+                    this.rdoPrintCurrentRow.Checked = true;
                     break;
                 case Settings.EnmRowsPrintOptions.SelectedRows:
-                    this.rdoPrintSelectedRows.PerformClick();
+                    this.rdoPrintSelectedRows.Checked = true;
                     break;
             }
 

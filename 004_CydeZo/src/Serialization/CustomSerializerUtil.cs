@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -78,9 +79,9 @@ namespace CydeZo.Serialization
                         }
                         else if (info.PropertyType.IsGenericType)
                         {
-                            // The ArrayList itself is assigned here, so this only works when the
-                            // property's type accepts an ArrayList.
-                            info.SetValue(o, itemList, null);
+                            // A List<T> is built from the typed array through its IEnumerable<T>
+                            // constructor, so SetValue accepts it.
+                            info.SetValue(o, Activator.CreateInstance(info.PropertyType, itemList.ToArray(type2)), null);
                         }
 
                     }
@@ -109,8 +110,8 @@ namespace CydeZo.Serialization
         }
 
         /// <summary>
-        /// Creates Length empty elements without reading any child XML and assigns them as an array
-        /// or an ArrayList.
+        /// Creates Length elements, fills each from the child node at its index and assigns them as
+        /// an array or a List&lt;T&gt;.
         /// </summary>
         private static void DeserializeArrayListObject(object o, PropertyInfo info, XmlNode infoNode)
         {
@@ -130,6 +131,7 @@ namespace CydeZo.Serialization
                         object item = type2.InvokeMember(null, BindingFlags.DeclaredOnly |
                            BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance,
                            null, null, null);
+                        DeserializeAllProperties(infoNode.ChildNodes[i], item, info.Name);
                         itemList.Add(item);
                     }
                     catch (Exception ex)
@@ -151,7 +153,7 @@ namespace CydeZo.Serialization
             }
             else if (info.PropertyType.IsGenericType)
             {
-                info.SetValue(o, itemList, null);
+                info.SetValue(o, Activator.CreateInstance(info.PropertyType, itemList.ToArray(type2)), null);
             }
         }
 
@@ -181,7 +183,7 @@ namespace CydeZo.Serialization
 
         /// <summary>
         /// Types are matched by simple name, so any type named "Size" or "Font" from any namespace
-        /// takes these branches. Returns null on any parse failure, after logging.
+        /// takes these branches. A parse failure is logged and thrown again.
         /// </summary>
         private static object GetDeserializeValue(string text, Type type)
         {
@@ -201,7 +203,7 @@ namespace CydeZo.Serialization
                 else if (type.Name == "RectangleF")
                 {
                     string[] fragments = text.Split(',');
-                    return new RectangleF(Convert.ToSingle(fragments[0]), Convert.ToSingle(fragments[1]), Convert.ToSingle(fragments[2]), Convert.ToSingle(fragments[3]));
+                    return new RectangleF(Convert.ToSingle(fragments[0], CultureInfo.InvariantCulture), Convert.ToSingle(fragments[1], CultureInfo.InvariantCulture), Convert.ToSingle(fragments[2], CultureInfo.InvariantCulture), Convert.ToSingle(fragments[3], CultureInfo.InvariantCulture));
                 }
                 else if (type.Name == "Size")
                 {
@@ -226,13 +228,13 @@ namespace CydeZo.Serialization
                 else if (type.Name == "Font")
                 {
                     // Six fields are the form GetSerializeValue writes: name, size, style, unit,
-                    // charset, vertical. Because fields are split on commas, the number and the
-                    // font name must not contain one.
+                    // charset, vertical, the size with a decimal point. Seven fields come from a
+                    // size once written with a decimal comma, "9,75": both parts make the size.
                     string[] fragments = text.Split(',');
                     if (fragments.Length == 6)
-                        return new Font(fragments[0], Convert.ToSingle(fragments[1]), (System.Drawing.FontStyle)Convert.ToInt32(fragments[2]), (System.Drawing.GraphicsUnit)Convert.ToInt32(fragments[3]), Convert.ToByte(fragments[4]), Convert.ToBoolean(fragments[5]));
+                        return new Font(fragments[0], Convert.ToSingle(fragments[1], CultureInfo.InvariantCulture), (System.Drawing.FontStyle)Convert.ToInt32(fragments[2]), (System.Drawing.GraphicsUnit)Convert.ToInt32(fragments[3]), Convert.ToByte(fragments[4]), Convert.ToBoolean(fragments[5]));
                     else
-                        return new Font(fragments[0], Convert.ToSingle(fragments[1]), (System.Drawing.FontStyle)Convert.ToInt32(fragments[3]), (System.Drawing.GraphicsUnit)Convert.ToInt32(fragments[4]), Convert.ToByte(fragments[5]), Convert.ToBoolean(fragments[6]));
+                        return new Font(fragments[0], Convert.ToSingle(fragments[1] + "." + fragments[2], CultureInfo.InvariantCulture), (System.Drawing.FontStyle)Convert.ToInt32(fragments[3]), (System.Drawing.GraphicsUnit)Convert.ToInt32(fragments[4]), Convert.ToByte(fragments[5]), Convert.ToBoolean(fragments[6]));
                 }
                 else if (type.Name == "Color")
                 {
@@ -259,9 +261,9 @@ namespace CydeZo.Serialization
             {
                 ADDLogDes(" GetDeserializeValue -- " + ex.Message);
                 Console.WriteLine(ex);
+                // The caller logs it too and leaves the property as it was.
+                throw;
             }
-
-            return null;
         }
 
         /// <summary>
@@ -305,7 +307,7 @@ namespace CydeZo.Serialization
                 else if (type.Name == "RectangleF")
                 {
                     RectangleF rect = (RectangleF)value;
-                    return string.Join(",", rect.X.ToString(), rect.Y.ToString(), rect.Width.ToString(), rect.Height.ToString());
+                    return string.Join(",", rect.X.ToString(CultureInfo.InvariantCulture), rect.Y.ToString(CultureInfo.InvariantCulture), rect.Width.ToString(CultureInfo.InvariantCulture), rect.Height.ToString(CultureInfo.InvariantCulture));
                 }
                 else if (type.Name == "Size")
                 {
@@ -331,9 +333,9 @@ namespace CydeZo.Serialization
                 else if (type.Name == "Font")
                 {
                     Font font = (Font)value;
-                    // The numbers use the current culture through ToString, so a font size written
-                    // as "9,75" adds an extra comma field.
-                    return string.Join(",", font.Name, font.Size.ToString(), ((int)font.Style).ToString(), ((int)font.Unit).ToString(), font.GdiCharSet.ToString(), font.GdiVerticalFont.ToString());
+                    // The size is written with a decimal point whatever the culture, so it never
+                    // adds a comma field.
+                    return string.Join(",", font.Name, font.Size.ToString(CultureInfo.InvariantCulture), ((int)font.Style).ToString(), ((int)font.Unit).ToString(), font.GdiCharSet.ToString(), font.GdiVerticalFont.ToString());
                 }
                 else if (type.Name == "Color")
                 {
@@ -513,35 +515,43 @@ namespace CydeZo.Serialization
         private static void SerializeArrayListObject(PropertyInfo info, XmlWriter writer, object value)
         {
             writer.WriteStartElement(info.Name);
-            Type infoType = info.GetType();
-            if (value is Array)
+            // The element is closed even when an item throws, so the caller's empty element and
+            // the later properties don't nest inside it.
+            try
             {
-                Array items = value as Array;
-                writer.WriteAttributeString("Type", "Array");
-                writer.WriteAttributeString("Length", items.Length.ToString());
-                foreach (var item in items)
+                Type infoType = info.GetType();
+                if (value is Array)
                 {
-                    object o = item;
-                    // A null item throws here, and the caller logs the whole property.
-                    writer.WriteStartElement(o.GetType().Name);
-                    SerializeAllProperties(writer, o);
-                    writer.WriteEndElement();
+                    Array items = value as Array;
+                    writer.WriteAttributeString("Type", "Array");
+                    writer.WriteAttributeString("Length", items.Length.ToString());
+                    foreach (var item in items)
+                    {
+                        object o = item;
+                        // A null item throws here, and the caller logs the whole property.
+                        writer.WriteStartElement(o.GetType().Name);
+                        SerializeAllProperties(writer, o);
+                        writer.WriteEndElement();
+                    }
+                }
+                else if (value is IList)
+                {
+                    IList items = value as IList;
+                    writer.WriteAttributeString("Type", "List");
+                    writer.WriteAttributeString("Length", items.Count.ToString());
+                    foreach (var item in items)
+                    {
+                        object o = item;
+                        writer.WriteStartElement(o.GetType().Name);
+                        SerializeAllProperties(writer, o);
+                        writer.WriteEndElement();
+                    }
                 }
             }
-            else if (value is IList)
+            finally
             {
-                IList items = value as IList;
-                writer.WriteAttributeString("Type", "List");
-                writer.WriteAttributeString("Length", items.Count.ToString());
-                foreach (var item in items)
-                {
-                    object o = item;
-                    writer.WriteStartElement(o.GetType().Name);
-                    SerializeAllProperties(writer, o);
-                    writer.WriteEndElement();
-                }
+                writer.WriteEndElement();
             }
-            writer.WriteEndElement();
         }
 
         /// <summary>
@@ -567,9 +577,11 @@ namespace CydeZo.Serialization
                             continue;
 
                         XmlNode infoNode = xmlDoc.SelectSingleNode(string.Format("{0}/{1}", type.Name, info.Name));
-                        // Collections are not handled on this level, so top-level array or list
-                        // properties fall through to the plain-value branch.
-                        if (HasNestedSerializationAttribute(info))
+                        // Top-level array or list properties are read back the way Serialize
+                        // writes them, through SerializeArrayListObject's layout.
+                        if (HasXmlArrayAttribute(info))
+                            DeserializeArrayListObject(o, info, infoNode);
+                        else if (HasNestedSerializationAttribute(info))
                         {
 
                             Type type1 = info.PropertyType;

@@ -66,6 +66,9 @@ namespace CydeZo.Serialization
                 // entities or resources.
                 readerSettings.DtdProcessing = DtdProcessing.Ignore;
                 readerSettings.XmlResolver = null;
+                // The reader closes the file when it is disposed, also after a malformed file
+                // throws.
+                readerSettings.CloseInput = true;
                 using (XmlReader reader = XmlReader.Create(fs, readerSettings))
                 {
                     this.CustomizeViews = (T)xser.Deserialize(reader);
@@ -83,11 +86,14 @@ namespace CydeZo.Serialization
         {
             try
             {
-                // FileMode.Create replaces an existing file completely.
-                FileStream fs = new FileStream(FileName, FileMode.Create);
-                XmlSerializer xser = new XmlSerializer(typeof(T));
-                xser.Serialize(fs, CustomizeViews);
-                fs.Close();
+                // FileMode.Create replaces an existing file completely. The file is closed even
+                // when serializing throws.
+                using (FileStream fs = new FileStream(FileName, FileMode.Create))
+                {
+                    XmlSerializer xser = new XmlSerializer(typeof(T));
+                    xser.Serialize(fs, CustomizeViews);
+                    fs.Close();
+                }
             }
             catch (System.IO.IOException)
             {

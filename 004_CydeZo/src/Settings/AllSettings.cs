@@ -140,19 +140,18 @@ namespace CydeZo.Settings
         }
 
         /// <summary>
-        /// Compares the backing fields directly, so every part must already exist on this instance;
-        /// if any was never read it is null here.
+        /// Compares the parts through their properties, which create any part not read yet.
         /// </summary>
         public override bool Equals(object obj)
         {
             if (!(obj is AllSettings)) return false;
             AllSettings allSettings = (AllSettings)obj;
-            Boolean retVal = this._myCulture.Equals(allSettings._myCulture);
+            Boolean retVal = this.MyGeneralSettings.Equals(allSettings.MyGeneralSettings);
             // List equality here is by reference, so two separate lists with equal rows still
             // compare unequal.
-            retVal = retVal && this._myGridRowSettings.Equals(allSettings._myGridRowSettings);
-            retVal = retVal && this._myPageSettings.Equals(allSettings._myPageSettings);
-            retVal = retVal && this._myPrinterSettings.Equals(allSettings._myPrinterSettings);
+            retVal = retVal && this.MyGridRowSettings.Equals(allSettings.MyGridRowSettings);
+            retVal = retVal && this.MyPrinterPageSettings.Equals(allSettings.MyPrinterPageSettings);
+            retVal = retVal && this.MyPrinterSettings.Equals(allSettings.MyPrinterSettings);
             return retVal;
         }
  

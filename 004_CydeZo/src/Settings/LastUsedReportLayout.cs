@@ -8,10 +8,9 @@ namespace CydeZo.Settings
 
         private string _LastLayoutReportFileName;
         /// <summary>
-        /// The path is static, so every instance and every Load call share one path; the most
-        /// recent Load or path constructor decides where Save writes.
+        /// Each instance keeps the path it was loaded from or made for, so Save writes back there.
         /// </summary>
-        private static string fileName;
+        private string fileName;
 
         #endregion
 
@@ -29,7 +28,7 @@ namespace CydeZo.Settings
 
         #region Properties
 
-        protected static string FileName
+        protected string FileName
         {
             get { return fileName; }
             set { fileName = value; }
@@ -40,18 +39,18 @@ namespace CydeZo.Settings
         #region Functions
 
         /// <summary>
-        /// Records the path before loading, so that a later Save on the returned object writes back
-        /// to the same file.
+        /// Records the path on the loaded object, so that a later Save on it writes back to the
+        /// same file.
         /// </summary>
         public static LastUsedReportLayout Load(string fileName)
         {
-            FileName = fileName;
             CustomizationViewManager<LastUsedReportLayout> manager;
 
             manager = new CustomizationViewManager<LastUsedReportLayout>(fileName);
             manager.Load();
 
             LastUsedReportLayout lastUsedReportLayout = manager.CustomizeViews;
+            lastUsedReportLayout.FileName = fileName;
 
             return lastUsedReportLayout;
         }

@@ -310,6 +310,7 @@ namespace CydeZo.Toolbox
             // band starts.
             this.SelectedControl = null;
             this._downPoint = new Point(e.X, e.Y);
+            this._multiSelectRect = Rectangle.Empty;
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -330,8 +331,8 @@ namespace CydeZo.Toolbox
             // only the grid.
             Rectangle rc = Rectangle.Inflate(this._multiSelectRect, 1, 1);
             this.Invalidate(rc);
-            // The rectangle is kept after mouse up, so a click without dragging reuses the
-            // previous rubber band.
+            // Mouse down empties the rectangle, so a click without dragging clears the
+            // selection.
             this.MultiSelectControls(this._multiSelectRect);
         }
 
@@ -472,6 +473,7 @@ namespace CydeZo.Toolbox
                 e.Graphics.DrawLine(p, rec.LeftLine.Dot1, rec.LeftLine.Dot2);
                 e.Graphics.DrawLine(p, rec.RightLine.Dot1, rec.RightLine.Dot2);
                 e.Graphics.DrawLine(p, rec.TopLine.Dot1, rec.TopLine.Dot2);
+                p.Dispose();
                 // The outline is drawn once per invalidation; the next mouse move sets the flag
                 // again.
                 this._multiSelectDraw = false;
@@ -501,7 +503,9 @@ namespace CydeZo.Toolbox
 
         protected virtual void UpdateGridPen()
         {
-            // A new pen is created on every colour or style change; the old one is not disposed.
+            // A new pen is created on every colour or style change; the old one is disposed.
+            if (this.GridPen != null)
+                this.GridPen.Dispose();
             this.GridPen = new Pen(this.GridColor);
             this.GridPen.DashStyle = this.GridDashStyle;
             this.GridPen.DashCap = DashCap.Flat;

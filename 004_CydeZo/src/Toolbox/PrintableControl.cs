@@ -670,6 +670,7 @@ namespace CydeZo.Toolbox
                 p.DashStyle = DashStyle.Dot;
                 for (int i = 0; i <= Height; i += 5)
                     e.Graphics.DrawLine(p, 0, i, Width, i);
+                p.Dispose();
                 p = new Pen(Color.Gray, 1);
                 p.DashStyle = DashStyle.Solid;
                 // DrawRectangle covers width plus one pixels, so Width - 1 keeps the frame inside
@@ -700,6 +701,8 @@ namespace CydeZo.Toolbox
                         e.Graphics.DrawRectangle(p, 0, 0, Width - 1, Height - 1);
                         break;
                 }
+            if (p != null)
+                p.Dispose();
         }
 
         /// summary>
@@ -781,7 +784,7 @@ namespace CydeZo.Toolbox
             if (e.KeyCode == Keys.Delete)
             {
                 Parent.Controls.Remove(this);
-                MessageBox.Show(e.KeyCode.ToString());
+                Selected = false;
             }
         }
 

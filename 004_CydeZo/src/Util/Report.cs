@@ -262,6 +262,11 @@ namespace CydeZo.Util
 
                     memoryStream.Close();
                     memoryStream.Dispose();
+
+                    // The empty file made for the comparison is removed again, so a later first
+                    // save still sees no file and nothing loads an empty one.
+                    if (IsFirstTimeToSaveSetting)
+                        System.IO.File.Delete(FileName);
                 }
             }
         }
@@ -279,6 +284,8 @@ namespace CydeZo.Util
         protected virtual void LoadBinaryFormat(Stream stream)
         {
             BinaryFormatter formatter = new BinaryFormatter();
+            // Only the types a saved report holds may be built from the file.
+            formatter.Binder = new ReportTypesBinder();
 
             ArrayList obj = (ArrayList)formatter.Deserialize(stream);
             try
@@ -400,10 +407,10 @@ namespace CydeZo.Util
 
                 SetPrinterNameToDefaultPrinterNameWhenPrinterSpecifiedInFileNotFound();
             }
-            catch
+            catch (Exception ex)
             {
                 string message = string.Format(Regional.DisplayNames.NotExistsAnyReportFile, fileName);
-                throw new Exception(message);
+                throw new Exception(message, ex);
             }
             finally
             {

@@ -61,7 +61,7 @@ namespace CydeZo.Toolbox.SizeTracker {
 
         #region Constructors
 
-        public CtrlSizeTracker(PrintableControl control) {
+        public CtrlSizeTracker(PrintableControl control) : this() {
             // A null element is rejected here, although the Control setter itself accepts null to
             // hide the tracker.
             if (control == null) {
@@ -335,6 +335,8 @@ namespace CydeZo.Toolbox.SizeTracker {
             rcBase = ClientRectangle;
             rcBase.Width -= 1;
             rcBase.Height -= 1;
+            e.Graphics.DrawRectangle(pen, rcBase);
+            pen.Dispose();
 
             foreach (KeyValuePair<Enums.EnmCornerSizeTypes, CornerSizeRect> pair in _corners) {
                 pair.Value.Draw(e);
@@ -511,6 +513,7 @@ namespace CydeZo.Toolbox.SizeTracker {
                 var pn = new Pen(Color.Black);
 
                 e.Graphics.DrawRectangle(pn, Rectangle);
+                pn.Dispose();
             }
             #endregion
 

@@ -192,10 +192,9 @@ namespace CydeZo.Toolbox.UserControls
 
                 SetWidthAndHeight(CurrentWidth, CurrentHeight);
             }
-            else if (e.Delta < 0)
+            else if (e.Delta < 0 && picPicture.Width > Increment && picPicture.Height > Increment)
             {
-                // Nothing stops shrinking here, so repeated scrolling down can go to zero or
-                // negative sizes.
+                // Shrinking stops before the size would reach zero.
                 CurrentWidth = picPicture.Width - Increment;
                 CurrentHeight = picPicture.Height - Increment;
 
