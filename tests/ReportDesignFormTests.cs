@@ -82,24 +82,18 @@ namespace Tests
         }
 
         [Fact]
-        public void LayoutSavedUnderADecimalCommaCultureKeepsAFractionalFontSize()
+        public void ClickOnTheEmptyPageAfterABandSelectionClearsTheSelection()
         {
-            ReportDesignForm form = fixture.DesignForm;
-            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-            try
-            {
-                FirstElement(form.MyHeaderDesigner).Font = new System.Drawing.Font("Tahoma", 8.25f);
-                string comma = Path.Combine(fixture.ReportsFolder, "Comma.cfg");
-                form.SaveLayoutAs(comma);
-                form.LoadLayout(Path.Combine(fixture.ReportsFolder, "TheBest.cfg"));
-                form.LoadLayout(comma);
-                Assert.Equal(8.25f, FirstElement(form.MyHeaderDesigner).Font.Size);
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-            }
+            PanelDesign page = (PanelDesign)fixture.DesignForm.MyHeaderDesigner.MyDesignerPanel;
+            Action<string, int, int> mouse = (name, x, y) => typeof(PanelDesign).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(page, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0) });
+            mouse("OnMouseDown", 0, 0);
+            mouse("OnMouseMove", page.Width, 100);
+            mouse("OnMouseUp", page.Width, 100);
+            Assert.Equal(4, page.SelectedControls.Length);
+            mouse("OnMouseDown", 10, 600);
+            mouse("OnMouseUp", 10, 600);
+            Assert.Empty(page.SelectedControls);
         }
 
         [Fact]

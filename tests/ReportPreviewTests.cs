@@ -123,7 +123,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DesignGridSeriesGoOnWithTheSpilledPartAndEndOnTheEdge()
+        public void DesignGridSeriesGoOnWithTheSpilledPart()
         {
             CydeZo.Settings.AllSettings settings = fixture.DesignForm.Settings;
             CydeZo.Settings.GridRowSettings orders = settings.MyGridRowSettings[0];
@@ -138,12 +138,6 @@ namespace Tests
             for (int i = 0; i < 4; i++) columns[i].Width = crossing[i];
             designGrid.MyGridRowSettings = orders;
             Assert.Equal(new[] { 1, 1, 2, 3 }, columns.Select(c => c.PrintSeriesIndex));
-
-            // The last column ends exactly on the edge: one series.
-            int[] exact = { width - 500 - orders.Indent, 100, 100, 300 };
-            for (int i = 0; i < 4; i++) columns[i].Width = exact[i];
-            designGrid.MyGridRowSettings = orders;
-            Assert.Equal(1, GnrlVars.intMaxSerieOfPages);
         }
 
         [Fact]

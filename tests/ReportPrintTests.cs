@@ -58,6 +58,16 @@ namespace Tests
         }
 
         [Fact]
+        public void GenerationWithNoPrintableGridStillEnds()
+        {
+            ReportDesignForm form = fixture.DesignForm;
+            foreach (CydeZo.Settings.GridRowSettings grid in form.Settings.MyGridRowSettings) grid.Printable = false;
+            XPrinter printer = new XPrinter(fixture.Host.Adapter, form, form.Settings, form.MyHeaderDesigner, form.MyFooterDesigner, form.MyDataGridViews);
+            printer.PrintAllGrids();
+            Assert.True((bool)typeof(XBasePrinter).GetProperty("IsCreatingFilesFinished", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(printer));
+        }
+
+        [Fact]
         public void PrintWithoutDialogSendsAsManyPagesAsThePreviewMakes()
         {
             GnrlVars.IsLicValid1 = GnrlVars.IsLicValid2 = true;
