@@ -1441,8 +1441,8 @@ namespace CydeZo
             {
                 int firstRelatedRowHeight = GetSpaceNeededForBottomOfPage();
                 // With 5 rows per page and a last row index of 7 (8 rows), 5 minus (8 mod 5) gives 2
-                // blank rows. A remainder of 0 gives a full 5.
-                int numberOfBlankRows = MyAllSettings.MyGridRowSettings[intGridIndex].NumberOfRowsPerPage - (int)decimal.Remainder(intLastRowIndexOfCurrentDataGridView + 1, MyAllSettings.MyGridRowSettings[intGridIndex].NumberOfRowsPerPage);
+                // blank rows. A full last page, 10 rows, gets none.
+                int numberOfBlankRows = (MyAllSettings.MyGridRowSettings[intGridIndex].NumberOfRowsPerPage - (int)decimal.Remainder(intLastRowIndexOfCurrentDataGridView + 1, MyAllSettings.MyGridRowSettings[intGridIndex].NumberOfRowsPerPage)) % MyAllSettings.MyGridRowSettings[intGridIndex].NumberOfRowsPerPage;
                 for (int j = 1; j <= numberOfBlankRows; j++)
                 {
                     // Each blank row reuses the height of the row just printed and stops at the
