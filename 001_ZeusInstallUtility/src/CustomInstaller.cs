@@ -26,7 +26,8 @@ namespace Zeus.InstallUtility
             // The name parameter must end with a path separator, because the file name is appended
             // directly. Both values reach the program as one semicolon-separated argument, quoted so that
             // spaces don't split it; trailing backslashes are doubled so they don't escape the closing quote.
-            Process.Start(dirPath + "Zeus.InstallCompletion.exe", String.Format("\"{0}\"", System.Text.RegularExpressions.Regex.Replace(String.Format("{0};{1}", dirPath, source), @"(\\+)$", "$1$1")));
+            String argument = String.Format("{0};{1}", dirPath, source);
+            Process.Start(dirPath + "Zeus.InstallCompletion.exe", "\"" + System.Text.RegularExpressions.Regex.Replace(argument, @"(\\+)$", "$1$1") + "\"");
             
             // Carry on with standard behaviour.
             base.OnAfterInstall(savedState);
