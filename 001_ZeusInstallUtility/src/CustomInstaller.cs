@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Configuration.Install;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 
 namespace Zeus.InstallUtility
 {
@@ -27,14 +28,13 @@ namespace Zeus.InstallUtility
             // directly. Both values reach the program as one semicolon-separated argument, quoted so that
             // spaces don't split it; trailing backslashes are doubled so they don't escape the closing quote.
             String argument = String.Format("{0};{1}", dirPath, source);
-            Process.Start(dirPath + "Zeus.InstallCompletion.exe", "\"" + System.Text.RegularExpressions.Regex.Replace(argument, @"(\\+)$", "$1$1") + "\"");
+            Process.Start(dirPath + "Zeus.InstallCompletion.exe", "\"" + Regex.Replace(argument, @"(\\+)$", "$1$1") + "\"");
             
             // Carry on with standard behaviour.
             base.OnAfterInstall(savedState);
         }
 
-        protected override void
-        Dispose(bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
             {
