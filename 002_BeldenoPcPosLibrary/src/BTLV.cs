@@ -29,18 +29,18 @@ namespace Beldeno.PcPosLibrary
            while (d.Length != 0)
            {
                // parse it
-               BTLV newl = new BTLV();
-               newl.Tag = d.Substring(0, 2);
-               int vl = int.Parse(d.Substring(2, 3));
-               if (vl > 0)
+               BTLV child = new BTLV();
+               child.Tag = d.Substring(0, 2);
+               int valueLength = int.Parse(d.Substring(2, 3));
+               if (valueLength > 0)
                {
-                   newl.Value = d.Substring(5, vl);
+                   child.Value = d.Substring(5, valueLength);
                }
                // Skips the 5-character header and the value; if the stated length runs past the
                // end, Substring throws.
-               d = d.Substring(5 + vl, d.Length - 5 - vl);
+               d = d.Substring(5 + valueLength, d.Length - 5 - valueLength);
 
-               children.Add(newl);
+               children.Add(child);
            }
            return this;
        }
