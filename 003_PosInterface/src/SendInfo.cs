@@ -78,7 +78,7 @@ namespace PosInterface
                 {
                     socket.Connect(IPAddress.Parse(IpAdressStr), PortNumber);
                     socket.Send(frame);
-                    new SocketListener().StartRecieving(socket);
+                    new SocketListener().StartReceiving(socket);
                 }
             }
             if (Result == null) throw new IOException("The terminal's reply is not whole.");

@@ -10,16 +10,16 @@ namespace PosInterface.SocketManager
     internal class SocketListener
     {
         private const int BufferLength = 10000;
-        public event MsgRecieveDel MessageRecieved;
+        public event MsgReceiveDel MessageReceived;
         public event DisconnectDel DisConnected;
         private byte[] dataBuffer;
-        private byte[] RecieveBuffer;
-        private int RecievedLen;
+        private byte[] ReceiveBuffer;
+        private int ReceivedLen;
         private AsyncCallback WorkerCallBack;
         private Socket WorkerSocket;
 
 
-        public void StartRecieving(Socket socket)
+        public void StartReceiving(Socket socket)
         {
             WorkerSocket = socket;
             WaitForReceiveData(socket);
@@ -49,23 +49,23 @@ namespace PosInterface.SocketManager
                 // Each blocking read waits up to 60 seconds; a timeout raises a SocketException
                 // out of this method.
                 socket.ReceiveTimeout = 60000;
-                int Recieved = socket.Receive(dataBuffer, 0, dataBuffer.Length, SocketFlags.None);
-                if (Recieved > 0)
+                int received = socket.Receive(dataBuffer, 0, dataBuffer.Length, SocketFlags.None);
+                if (received > 0)
                 {
-                    RecieveBuffer = dataBuffer;
-                    RecievedLen = Recieved;
+                    ReceiveBuffer = dataBuffer;
+                    ReceivedLen = received;
                     // Keeps reading while SetResult returns true, meaning more data is expected;
                     // false ends the exchange.
-                    while (SendInfo.SetResult(RecieveBuffer, RecievedLen) && socket != null)
+                    while (SendInfo.SetResult(ReceiveBuffer, ReceivedLen) && socket != null)
                     {
-                        RecieveBuffer = null;
-                        // A zero-length read leaves RecieveBuffer null, so SetResult gets null
+                        ReceiveBuffer = null;
+                        // A zero-length read leaves ReceiveBuffer null, so SetResult gets null
                         // with the previous length on the next pass.
-                        Recieved = socket.Receive(dataBuffer, 0, dataBuffer.Length, SocketFlags.None);
-                        if (Recieved > 0)
+                        received = socket.Receive(dataBuffer, 0, dataBuffer.Length, SocketFlags.None);
+                        if (received > 0)
                         {
-                            RecieveBuffer = dataBuffer;
-                            RecievedLen = Recieved;
+                            ReceiveBuffer = dataBuffer;
+                            ReceivedLen = received;
                         }
                     }
                 }
@@ -80,26 +80,26 @@ namespace PosInterface.SocketManager
         {
             try
             {
-                Socket Soc = (Socket)Async.AsyncState;
+                Socket socket = (Socket)Async.AsyncState;
                 // A closed or disconnected socket is ignored rather than reported.
-                if (Soc == null || !Soc.Connected) return;
-                int Recieved = Soc.EndReceive(Async);
+                if (socket == null || !socket.Connected) return;
+                int received = socket.EndReceive(Async);
                 // Zero bytes from EndReceive means the peer closed the connection.
-                if (Recieved == 0)
+                if (received == 0)
                 {
-                    OnDisConnection(Soc);
+                    OnDisConnection(socket);
                 }
                 else
                 {
                     if (dataBuffer != null)
                     {
-                        RecieveBuffer = dataBuffer;
-                        RecievedLen = Recieved;
+                        ReceiveBuffer = dataBuffer;
+                        ReceivedLen = received;
                         // Reads the next reply synchronously before the current one is handed to
                         // listeners.
                         WaitForReceiveData(WorkerSocket);
 
-                        ReturnMessage(RecieveBuffer, RecievedLen);
+                        ReturnMessage(ReceiveBuffer, ReceivedLen);
                     }
                 }
             }
@@ -109,11 +109,11 @@ namespace PosInterface.SocketManager
             }
         }
 
-        private void ReturnMessage(byte[] str, int strLen)
+        private void ReturnMessage(byte[] message, int messageLen)
         {
-            if (MessageRecieved != null)
+            if (MessageReceived != null)
             {
-                MessageRecieved(str, strLen);
+                MessageReceived(message, messageLen);
             }
         }
 
