@@ -1149,7 +1149,7 @@ namespace CydeZo
         {
             if (controls != null && controls.Length != 0)
                 myPropertyGrid.SelectedObjects = controls;
-            else myPropertyGrid.SelectedObject = (object)MyDesignerPanel;
+            else myPropertyGrid.SelectedObject = MyDesignerPanel;
         }
 
         /// <summary>

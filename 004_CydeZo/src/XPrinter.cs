@@ -72,7 +72,7 @@ namespace CydeZo
         /// <summary>
         /// ارتفاع آخرین ردیف چاپ شده.
         /// </summary>
-        private int HeigthOfRowPrinted;
+        private int HeightOfRowPrinted;
 
         /// <summary>
         /// مشخص کننده اینکه آیا جدول پایینی چاپ شده است یا خیر.
@@ -216,7 +216,7 @@ namespace CydeZo
                     // the calling thread already holds printMutex.
                     printMutex.WaitOne();
                     if (_totalPrintedFileCount == -1) {
-                        var di = new DirectoryInfo(@Path);
+                        var di = new DirectoryInfo(Path);
                         _totalPrintedFileCount = di.GetFiles(FileFilter).Length;
                     }
                     printMutex.ReleaseMutex();
@@ -591,7 +591,7 @@ namespace CydeZo
             // generator, it waits. With PrintedPageIndex 4 and PageIndex 5, it waits until
             // PageIndex reaches 6 or generation finishes.
             printMutex.WaitOne();
-            bool WaitForCreatinPages = (PrintedPageIndex >= PageIndex - 1) && !IsCreatingFilesFinished;
+            bool waitForCreatingPages = (PrintedPageIndex >= PageIndex - 1) && !IsCreatingFilesFinished;
             if (PrintedPageIndex == PageIndex && IsCreatingFilesFinished) {
                 printMutex.ReleaseMutex();
                 return TotalPrintedFileCount;
@@ -600,9 +600,9 @@ namespace CydeZo
                 // The mutex is released before pumping messages, so the generator thread can take
                 // it in SaveWideImage and advance PageIndex.
                 printMutex.ReleaseMutex();
-                while (WaitForCreatinPages) {
+                while (waitForCreatingPages) {
                     printMutex.WaitOne();
-                    WaitForCreatinPages = (PrintedPageIndex >= PageIndex - 1) && !IsCreatingFilesFinished;
+                    waitForCreatingPages = (PrintedPageIndex >= PageIndex - 1) && !IsCreatingFilesFinished;
                     printMutex.ReleaseMutex();
                     System.Windows.Forms.Application.DoEvents();
                 }
@@ -1376,8 +1376,8 @@ namespace CydeZo
         /// <param name="graphics">Graphics object used for drawing.</param>
         /// <param name="control">The current control to be drawn.</param>
         /// <param name="rightToLeft">A value determining whether or not the direction should be from Right to left</param>
-        /// <param name="F">Determines whether or not the control belongs to footer container.</param>
-        protected virtual void PrintPrintableControlOfHeaderFooter(Graphics graphics, PrintableControl control, bool rightToLeft, bool F)
+        /// <param name="isFooter">Determines whether or not the control belongs to footer container.</param>
+        protected virtual void PrintPrintableControlOfHeaderFooter(Graphics graphics, PrintableControl control, bool rightToLeft, bool isFooter)
         {
         
             int x = ResetCurrentX(graphics, rightToLeft, 0);
@@ -1412,12 +1412,12 @@ namespace CydeZo
             // Footer values other than plain labels that parse as whole numbers get group
             // separators, with negatives in parentheses: -1500 prints as (1,500). Text such as
             // 12.5 fails the conversion and prints trimmed.
-            if (control.IsJustLabel == false && F == true) {
+            if (control.IsJustLabel == false && isFooter == true) {
                 try {
-                    strValue = Convert.ToInt64(control.Text.ToString().Trim()).ToString("#,##0;(#,##0)");
+                    strValue = Convert.ToInt64(control.Text.Trim()).ToString("#,##0;(#,##0)");
                 }
                 catch {
-                    strValue = control.Text.ToString().Trim();
+                    strValue = control.Text.Trim();
                 }
             }
 
@@ -1448,9 +1448,9 @@ namespace CydeZo
                     // Each blank row reuses the height of the row just printed and stops at the
                     // space reserved for the page bottom. Blank rows still count toward the page's
                     // rows.
-                    if (CurrentY + HeigthOfRowPrinted <= DrawablePageSize.Height - firstRelatedRowHeight)
+                    if (CurrentY + HeightOfRowPrinted <= DrawablePageSize.Height - firstRelatedRowHeight)
                     {
-                        CurrentY += HeigthOfRowPrinted;
+                        CurrentY += HeightOfRowPrinted;
                         CurPage.NoRowsPrintedFromAllGrids += 1;
                     }
                     else
@@ -1666,9 +1666,8 @@ namespace CydeZo
             {
                 // PrintedRowIndex is -1 while the first row prints and grows by one after each
                 // printed row, so adding 2 gives 1, 2, 3...
-                int s = (GridRowSettingsLocal.PrintedRowIndex);
-                s += 2;
-                value = s.ToString("#,##0;(#,##0)");
+                int rowNumber = GridRowSettingsLocal.PrintedRowIndex + 2;
+                value = rowNumber.ToString("#,##0;(#,##0)");
             }
             else
             {
@@ -2065,7 +2064,7 @@ namespace CydeZo
 
                                 //ایجاد ردیف جدول و شاید برش و ایجاد صفحه جدید در صورد نیاز
                                 pageFull = PrintRow(MyGraphics, dataGridViewIndex, intRowIndex, firstRowIndex, lastRowIndex,
-                                                    printCalculatedRow, ref maxWidth, out HeigthOfRowPrinted);
+                                                    printCalculatedRow, ref maxWidth, out HeightOfRowPrinted);
 
                                 if (pageFull) {
                                     SaveWideImageAndCreateNew(maxWidth);

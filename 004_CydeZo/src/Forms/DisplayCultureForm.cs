@@ -14,7 +14,7 @@ namespace CydeZo.Forms
         private System.ComponentModel.IContainer components = null;
         private Panel panel1;
         private PropertyGridNew propertyGrid;
-        private object z;
+        private object _selectedObject;
 
         /// <summary>
         /// InitializeCulture runs after InitializeComponent, so the title it sets replaces the
@@ -130,11 +130,11 @@ namespace CydeZo.Forms
         {
             get
             {
-                return this.z;
+                return this._selectedObject;
             }
             set
             {
-                this.z = value;
+                this._selectedObject = value;
             }
         }
     }

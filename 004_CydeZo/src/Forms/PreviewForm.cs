@@ -39,7 +39,7 @@ namespace CydeZo.Forms
 
 		#endregion
 
-        #region Private Declations
+        #region Private Declarations
 
         #region Variables
 

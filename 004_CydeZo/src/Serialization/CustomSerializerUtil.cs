@@ -166,8 +166,8 @@ namespace CydeZo.Serialization
             try
             {
                 string[] fragments = text.Split(',');
-                object bt = Enum.Parse(typeof(Enums.EnmBrushType), fragments[0], false);
-                switch ((Enums.EnmBrushType)bt)
+                Enums.EnmBrushType brushType = (Enums.EnmBrushType)Enum.Parse(typeof(Enums.EnmBrushType), fragments[0], false);
+                switch (brushType)
                 {
                     case Enums.EnmBrushType.SolidBrush:
                         return new SolidBrush(Color.FromArgb(Convert.ToInt32(fragments[1])));
@@ -527,10 +527,9 @@ namespace CydeZo.Serialization
                     writer.WriteAttributeString("Length", items.Length.ToString());
                     foreach (var item in items)
                     {
-                        object o = item;
                         // A null item throws here, and the caller logs the whole property.
-                        writer.WriteStartElement(o.GetType().Name);
-                        SerializeAllProperties(writer, o);
+                        writer.WriteStartElement(item.GetType().Name);
+                        SerializeAllProperties(writer, item);
                         writer.WriteEndElement();
                     }
                 }
@@ -541,9 +540,8 @@ namespace CydeZo.Serialization
                     writer.WriteAttributeString("Length", items.Count.ToString());
                     foreach (var item in items)
                     {
-                        object o = item;
-                        writer.WriteStartElement(o.GetType().Name);
-                        SerializeAllProperties(writer, o);
+                        writer.WriteStartElement(item.GetType().Name);
+                        SerializeAllProperties(writer, item);
                         writer.WriteEndElement();
                     }
                 }

@@ -128,7 +128,7 @@ namespace CydeZo.Toolbox
             }
         }
 
-        /// summary>
+        /// <summary>
         /// Background color
         /// </summary>
         [DisplayName("رنگ زمینه")]
@@ -147,7 +147,7 @@ namespace CydeZo.Toolbox
             }
         }
 
-        /// summary>
+        /// <summary>
         /// image background
         /// </summary>
         [DisplayName("تصوير زمينه")]
@@ -166,7 +166,7 @@ namespace CydeZo.Toolbox
             }
         }
 
-        /// summary>
+        /// <summary>
         /// border color
         /// </summary>
         [DisplayName("رنگ مرز")]
@@ -185,7 +185,7 @@ namespace CydeZo.Toolbox
                 Invalidate(true);
             }
         }
-        /// summary>
+        /// <summary>
         /// border effect
         /// </summary>
         [Util.Browsable(true)]
@@ -205,7 +205,7 @@ namespace CydeZo.Toolbox
             }
         }
 
-        /// summary>
+        /// <summary>
         /// Font
         /// </summary>
         [Category("ظاهر")]
@@ -223,7 +223,7 @@ namespace CydeZo.Toolbox
             }
         }
 
-        /// summary>
+        /// <summary>
         /// Font color
         /// </summary>
         [Category("ظاهر")]
@@ -242,7 +242,7 @@ namespace CydeZo.Toolbox
             }
         }
 
-        /// summary>
+        /// <summary>
         /// element height
         /// </summary>
         [DisplayName("ارتفاع")]
@@ -263,7 +263,7 @@ namespace CydeZo.Toolbox
             }
         }
 
-        /// summary>
+        /// <summary>
         /// image
         /// </summary>
         [Util.Browsable(true)]
@@ -324,7 +324,7 @@ namespace CydeZo.Toolbox
         [Util.Browsable(false)]
         public virtual PropertyGrid MyPropertyGrid { get; set; }
 
-        /// summary>
+        /// <summary>
         /// Printable
         /// </summary>
         [Util.Browsable(true)]
@@ -378,7 +378,7 @@ namespace CydeZo.Toolbox
             }
         }
 
-        /// summary>
+        /// <summary>
         /// Text
         /// </summary>
         [DisplayName("متن")]
@@ -436,7 +436,7 @@ namespace CydeZo.Toolbox
         [DefaultValue("")]
         public virtual string Value { get { return Text; } }
 
-        /// summary>
+        /// <summary>
         /// element Width
         /// </summary>
         [Category("طرح")]
@@ -604,7 +604,7 @@ namespace CydeZo.Toolbox
             }
         }
 
-        /// summary>
+        /// <summary>
         /// This member overrides <see cref="Control.OnMouseDown"/>.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
@@ -632,25 +632,17 @@ namespace CydeZo.Toolbox
             }
         }
 
-        /// summary>
+        /// <summary>
         /// This member overrides <see cref="Control.OnMouseUp"/>.
         /// </summary>
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            if (_downedMouse)
-            {
-                // The offsets computed here are not applied. Dragging is done in OnMouseMove; this
-                // handler only ends the drag by clearing _downedMouse.
-                double x = ((double) ((e.X - _downPoint.X)/1));
-                double y = ((double) ((e.Y - _downPoint.Y)/1));
-                var nx = Convert.ToInt32(Math.Truncate(x));
-                var ny = Convert.ToInt32(Math.Truncate(y));
-            }
+            // Dragging is done in OnMouseMove; this handler only ends the drag.
             _downedMouse = false;
 
         }
         
-        /// summary>
+        /// <summary>
         /// This member overrides <see cref="Control.OnPaint"/>.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
@@ -705,7 +697,7 @@ namespace CydeZo.Toolbox
                 p.Dispose();
         }
 
-        /// summary>
+        /// <summary>
         /// This member overrides <see cref="Control.OnMouseMove"/>.
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
@@ -716,10 +708,8 @@ namespace CydeZo.Toolbox
                 // e.X and e.Y are relative to this element, and the element moves with the
                 // pointer, so the offset from the press point is the step since the last applied
                 // move. Example: pressed at (10,5), now at (14,3), gives nx=4 and ny=-2.
-                var x = ((double)((e.X - _downPoint.X) / 1));
-                var y = ((double)((e.Y - _downPoint.Y) / 1));
-                int nx = Convert.ToInt32(Math.Truncate(x));
-                int ny = Convert.ToInt32(Math.Truncate(y));
+                int nx = e.X - _downPoint.X;
+                int ny = e.Y - _downPoint.Y;
                 if (nx != 0 || ny != 0)
                 {
                    int x2 = Left; int y2 = Top;
@@ -775,7 +765,7 @@ namespace CydeZo.Toolbox
         }
         
 
-        /// summary>
+        /// <summary>
         /// This member overrides <see cref="Control.OnKeyDown"/>.
         /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)

@@ -8,11 +8,11 @@ namespace CydeZo.Util
     /// </summary>
     class BrowsableAttribute : Attribute
     {
-        private bool ba;
+        private bool _browsable;
         public bool Browsable
         {
-            get { return ba; }
-            set { ba = value; }
+            get { return _browsable; }
+            set { _browsable = value; }
         }
         public BrowsableAttribute(bool browsable)
         {

@@ -448,7 +448,7 @@ namespace CydeZo.Util
                     stream.Dispose();
 
                     //make it readonly so user wont accidentally save the file.
-                    if (FileName.Contains("TheBest.cfg"))
+                    if (FileName.Contains(ReportConst.TheBestSettingFileName))
                     {
                         System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileName);
                         fileInfo.IsReadOnly = true;
