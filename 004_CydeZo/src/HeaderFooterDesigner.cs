@@ -943,13 +943,13 @@ namespace CydeZo
                         int newX =0; int newWidth =0;int newY = 5;
 
                         x = startY;
-                        string tmpTT = "";
+                        string toolTipText = "";
                         if (tmpControl is Label)
                         {
-                            tmpTT = tmpControl.Text;
+                            toolTipText = tmpControl.Text;
                             newMemento.IsJustLabel = true;
                             newMemento.Text = GetControlText(newMemento, tmpControl);
-                            newMemento.ToolTipText = tmpTT;
+                            newMemento.ToolTipText = toolTipText;
                             newMemento.TextAlign = ((Label)tmpControl).TextAlign;
                             newWidth = tmpControl.Width + 4;
                             height = tmpControl.Height + 8;
@@ -970,10 +970,10 @@ namespace CydeZo
                             }
                             // Substring(3) throws for a control whose name is shorter than 3
                             // characters.
-                            tmpTT = "Value of:" + tmpControl.Name.Substring(3);
+                            toolTipText = "Value of:" + tmpControl.Name.Substring(3);
                             newMemento.Text = GetControlText(this, tmpControl);
                             newMemento.IsJustLabel = false;
-                            newMemento.ToolTipText = tmpTT;
+                            newMemento.ToolTipText = toolTipText;
                             newWidth = tmpControl.Width;
                             height = tmpControl.Height;
                             newX = 0;

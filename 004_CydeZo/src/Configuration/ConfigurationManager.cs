@@ -198,7 +198,7 @@ namespace CydeZo.Configuration
           value = value.ToString().Trim();
         }
 
-        bool _flag = false;
+        bool found = false;
 
         for (int i = 0; i <= MyDataSet.Tables[Key].Rows.Count - 1; i++)
         {
@@ -206,14 +206,14 @@ namespace CydeZo.Configuration
 
           if (String.Compare(res, keyName, true) == 0)
           {
-            _flag = true;
+            found = true;
 
             MyDataSet.Tables[Key].Rows[i][ValueIndex] = value;
             break;
           }
         }
 
-        if (!_flag)
+        if (!found)
         {
           // A new row stores the trimmed name, so later lookups match it.
           DataRow dr = MyDataSet.Tables[Key].NewRow();

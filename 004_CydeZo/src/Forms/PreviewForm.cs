@@ -914,8 +914,8 @@ namespace CydeZo.Forms
 			if (GnrlVars.intCurrentPageLineNumber == 0)
 				GnrlVars.intCurrentPageLineNumber = 1;
 
-			var tmpCalc = PageCount % GnrlVars.intMaxSerieOfPages;
-			if (tmpCalc == 0)
+			var pagesInLastLine = PageCount % GnrlVars.intMaxSerieOfPages;
+			if (pagesInLastLine == 0)
 				GnrlVars.intMaxPageLines = PageCount / GnrlVars.intMaxSerieOfPages;
 			else
 				GnrlVars.intMaxPageLines = (PageCount / GnrlVars.intMaxSerieOfPages) + 1;
@@ -1005,12 +1005,12 @@ namespace CydeZo.Forms
 																  SB_ENDSCROLL;
 					break;
 				case EnmLocations.ScrollDown:
-					var tmp = picReportPreview.VerticalScroll;
+					var scroll = picReportPreview.VerticalScroll;
 					// Clamped, because ScrollProperties.Value throws when it is set above Maximum.
-					if ((tmp.Value + SB_ENDSCROLL) <= tmp.Maximum)
-						tmp.Value = tmp.Value + SB_ENDSCROLL;
+					if ((scroll.Value + SB_ENDSCROLL) <= scroll.Maximum)
+						scroll.Value = scroll.Value + SB_ENDSCROLL;
 					else
-						tmp.Value = tmp.Maximum;
+						scroll.Value = scroll.Maximum;
 					break;
 			}
 		}

@@ -89,7 +89,7 @@ namespace CydeZo.Toolbox.SizeTracker {
         /// This uses integer division. Example: a size of 201x81 gives 100x40.
         /// </summary>
         protected Size CenterControlSize {
-            get { return new Size(Convert.ToInt32(ControlSize.Width/2), Convert.ToInt32(ControlSize.Height/2)); }
+            get { return new Size(ControlSize.Width / 2, ControlSize.Height / 2); }
         }
         protected Size ControlSize {
             get { return _control.Size; }
@@ -107,7 +107,7 @@ namespace CydeZo.Toolbox.SizeTracker {
         }
 
         protected Size DefaultSemiCornerRectSize {
-            get { return new Size(Convert.ToInt32(Defaults.CornerRectSize.Width/2), Convert.ToInt32(Defaults.CornerRectSize.Height/2)); }
+            get { return new Size(Defaults.CornerRectSize.Width / 2, Defaults.CornerRectSize.Height / 2); }
         }
         protected override Size DefaultSize {
             get {
@@ -374,10 +374,9 @@ namespace CydeZo.Toolbox.SizeTracker {
             }
             public Rectangle Rectangle {
                 get {
-                    // ControlSize.Width / 2 is already integer division, so the truncation changes
-                    // nothing. Example: 209 / 2 = 104.
-                    int centerWidth = Decimal.ToInt32(Decimal.Truncate(ControlSize.Width/2));
-                    int centerHeigh = Decimal.ToInt32(Decimal.Truncate(ControlSize.Height/2));
+                    // Integer division: a width of 209 gives 104.
+                    int centerWidth = ControlSize.Width / 2;
+                    int centerHeight = ControlSize.Height / 2;
 
                     var rect = new Rectangle(0, 0, Defaults.CornerRectSize.Width, Defaults.CornerRectSize.Height);
 
@@ -397,7 +396,7 @@ namespace CydeZo.Toolbox.SizeTracker {
                             rect.X = ControlSize.Width - Defaults.CornerRectSize.Width - 1;
                             break;
                         case Enums.EnmCornerSizeTypes.MiddleLeft:
-                            rect.Y = Convert.ToInt32(ControlSize.Height/2) - Defaults.BoundaryMidOffsetSize.Height;
+                            rect.Y = centerHeight - Defaults.BoundaryMidOffsetSize.Height;
                             break;
                         // MiddleCenterMove keeps the (0,0) rectangle, the same as TopLeft. DoSize
                         // has no case for it, so a drag latched on it leaves the frame's bounds
@@ -407,18 +406,18 @@ namespace CydeZo.Toolbox.SizeTracker {
                             break;
                         case Enums.EnmCornerSizeTypes.MiddleRight:
                             rect.X = ControlSize.Width - Defaults.CornerRectSize.Width - 1;
-                            rect.Y = Convert.ToInt32(ControlSize.Height/2) - Defaults.BoundaryMidOffsetSize.Height;
+                            rect.Y = centerHeight - Defaults.BoundaryMidOffsetSize.Height;
                             break;
                         case Enums.EnmCornerSizeTypes.BottomLeft:
-                            rect.Y = ControlSize.Height - Convert.ToInt32(Defaults.CornerRectSize.Height) - 1;
+                            rect.Y = ControlSize.Height - Defaults.CornerRectSize.Height - 1;
                             break;
                         case Enums.EnmCornerSizeTypes.BottomCenter:
                             rect.X = centerWidth - Defaults.BoundaryMidOffsetSize.Width;
-                            rect.Y = ControlSize.Height - Convert.ToInt32(Defaults.CornerRectSize.Height) - 1;
+                            rect.Y = ControlSize.Height - Defaults.CornerRectSize.Height - 1;
                             break;
                         case Enums.EnmCornerSizeTypes.BottomRight:
                             rect.X = ControlSize.Width - Defaults.CornerRectSize.Width - 1;
-                            rect.Y = ControlSize.Height - Convert.ToInt32(Defaults.CornerRectSize.Height) - 1;
+                            rect.Y = ControlSize.Height - Defaults.CornerRectSize.Height - 1;
                             break;
                         default:
                             // Only the defined enum members have a rectangle. Any other cast value
@@ -456,11 +455,11 @@ namespace CydeZo.Toolbox.SizeTracker {
 
             private Point GetLocationBySizeCorner(Enums.EnmCornerSizeTypes cornerSize) {
                 int rectWidth = Defaults.CornerRectSize.Width;
-                int rectheigh = Defaults.CornerRectSize.Height;
-                int centerWidth = Convert.ToInt32(Defaults.CornerRectSize.Width/2);
-                int centerHeigh = Convert.ToInt32(Defaults.CornerRectSize.Height/2);
-                int centerParentHeigh = Convert.ToInt32(ControlSize.Height/2);
-                int centerParentWidth = Convert.ToInt32(ControlSize.Width/2);
+                int rectHeight = Defaults.CornerRectSize.Height;
+                int centerWidth = Defaults.CornerRectSize.Width / 2;
+                int centerHeight = Defaults.CornerRectSize.Height / 2;
+                int centerParentHeight = ControlSize.Height / 2;
+                int centerParentWidth = ControlSize.Width / 2;
                 int x = 0;
                 int y = 0;
 
@@ -479,25 +478,25 @@ namespace CydeZo.Toolbox.SizeTracker {
                         x = ControlSize.Width - rectWidth;
                         break;
                     case Enums.EnmCornerSizeTypes.MiddleLeft:
-                        y = centerParentHeigh - centerHeigh;
+                        y = centerParentHeight - centerHeight;
                         x = 0;
                         break;
                     case Enums.EnmCornerSizeTypes.MiddleCenterMove:
                         break;
                     case Enums.EnmCornerSizeTypes.MiddleRight:
-                        y = centerParentHeigh - centerHeigh;
+                        y = centerParentHeight - centerHeight;
                         x = ControlSize.Width - rectWidth;
                         break;
                     case Enums.EnmCornerSizeTypes.BottomLeft:
-                        y = ControlSize.Height - rectheigh;
+                        y = ControlSize.Height - rectHeight;
                         x = 0;
                         break;
                     case Enums.EnmCornerSizeTypes.BottomCenter:
-                        y = ControlSize.Height - rectheigh;
+                        y = ControlSize.Height - rectHeight;
                         x = centerParentWidth - centerWidth;
                         break;
                     case Enums.EnmCornerSizeTypes.BottomRight:
-                        y = ControlSize.Height - rectheigh;
+                        y = ControlSize.Height - rectHeight;
                         x = ControlSize.Width - rectWidth;
                         break;
                     default:
@@ -510,10 +509,10 @@ namespace CydeZo.Toolbox.SizeTracker {
 
             #region Public methods
             public void Draw(PaintEventArgs e) {
-                var pn = new Pen(Color.Black);
+                var pen = new Pen(Color.Black);
 
-                e.Graphics.DrawRectangle(pn, Rectangle);
-                pn.Dispose();
+                e.Graphics.DrawRectangle(pen, Rectangle);
+                pen.Dispose();
             }
             #endregion
 
