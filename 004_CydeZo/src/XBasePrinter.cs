@@ -354,19 +354,18 @@ namespace CydeZo
                 // Recursing into a subdirectory also deletes that subdirectory at the end of the
                 // call. The loop then moves on with continue instead of deleting it again.
                 string[] dirs = Directory.GetDirectories(dir);
-                foreach (string t in dirs)
+                foreach (string subDir in dirs)
                 {
-                    if (Directory.GetDirectories(t).Length != 0)
+                    if (Directory.GetDirectories(subDir).Length != 0)
                     {
-                        DeleteSubDirectoriesAndFiles(t);
+                        DeleteSubDirectoriesAndFiles(subDir);
                         continue;
                     }
-                    string[] filess = Directory.GetFiles(t);
-                    foreach (string file in filess) File.Delete(file);
-                    Directory.Delete(t);
+                    string[] files = Directory.GetFiles(subDir);
+                    foreach (string file in files) File.Delete(file);
+                    Directory.Delete(subDir);
                 }
-                dirs = Directory.GetFiles(dir);
-                foreach (string t1 in dirs) File.Delete(t1);
+                foreach (string file in Directory.GetFiles(dir)) File.Delete(file);
                 // The root folder is removed too, not only its contents.
                 if (Directory.Exists(dir)) Directory.Delete(dir);
             }
@@ -504,18 +503,16 @@ namespace CydeZo
             // second pass return that grid's index. Example: flags F,T,F give 1, while T,T give
             // -1.
             int countPrintableGrids = 0;
-            foreach (GridRowSettings s1 in MyAllSettings.MyGridRowSettings)
+            foreach (GridRowSettings gridRowSettings in MyAllSettings.MyGridRowSettings)
             {
-                GridRowSettings o = s1;
-                if (o.Printable) countPrintableGrids++;
+                if (gridRowSettings.Printable) countPrintableGrids++;
             }
             if (countPrintableGrids == 1)
             {
                 countPrintableGrids = 0;
-                foreach (GridRowSettings s1 in MyAllSettings.MyGridRowSettings)
+                foreach (GridRowSettings gridRowSettings in MyAllSettings.MyGridRowSettings)
                 {
-                    GridRowSettings o = s1;
-                    if (o.Printable) return countPrintableGrids;
+                    if (gridRowSettings.Printable) return countPrintableGrids;
                     countPrintableGrids++;
                 }
             }
@@ -1182,10 +1179,9 @@ sf.Alignment = StringAlignment.Center;
             // instead of the panel's control collection.
             foreach (PrintableControl control in MyDesignFooter.PrintableControlaOnZOrder)
             {
-                var o = control;
-                if (o != null && o.Printable)
+                if (control != null && control.Printable)
                 {
-                    int bottom = o.Top + o.Height;
+                    int bottom = control.Top + control.Height;
                     if (bottom > height)
                     {
                         height = bottom;
@@ -1207,10 +1203,9 @@ sf.Alignment = StringAlignment.Center;
             // none.
             foreach (PrintableControl control in MyDesignHeader.PrintableControlaOnZOrder)
             {
-                var o = control;
-                if (o != null && o.Printable)
+                if (control != null && control.Printable)
                 {
-                    int bottom = o.Top + o.Height;
+                    int bottom = control.Top + control.Height;
                     if (bottom > height)
                     {
                         height = bottom;

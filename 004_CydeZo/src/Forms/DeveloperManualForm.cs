@@ -31,7 +31,9 @@ namespace CydeZo.Forms
             // LinkData is handed straight to Process.Start, so it must hold a string URL. Any
             // other data arrives here as null.
             System.Diagnostics.Process.Start(e.Link.LinkData as string);
-        }        /// <summary>
+        }
+
+        /// <summary>
 		/// Required method for Designer support - do not modify
 		/// the contents of this method with the code editor.
 		/// </summary>

@@ -71,14 +71,14 @@ namespace CydeZo.Forms
             this.propertyGrid.Location = new Point(5, 5);
             this.propertyGrid.Name = "propertyGrid";
             this.propertyGrid.PropertySort = PropertySort.Categorized;
-            this.propertyGrid.Size = new Size(410, 0x19d);
+            this.propertyGrid.Size = new Size(410, 413);
             this.propertyGrid.TabIndex = 7;
             this.propertyGrid.ToolbarVisible = false;
             this.btnCancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnCancel.FlatStyle = FlatStyle.Standard;
             this.btnCancel.Location = new Point(332, 3);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(0x4b, 0x17);
+            this.btnCancel.Size = new Size(75, 23);
             this.btnCancel.TabIndex = 8;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
@@ -86,9 +86,9 @@ namespace CydeZo.Forms
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             this.btnSave.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnSave.FlatStyle = FlatStyle.Standard;
-            this.btnSave.Location = new Point(0xfb, 3);
+            this.btnSave.Location = new Point(251, 3);
             this.btnSave.Name = "btnSave";
-            this.btnSave.Size = new Size(0x4b, 0x17);
+            this.btnSave.Size = new Size(75, 23);
             this.btnSave.TabIndex = 9;
             this.btnSave.Text = "Save";
             this.btnSave.UseVisualStyleBackColor = true;
@@ -105,7 +105,7 @@ namespace CydeZo.Forms
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             base.AutoSize = true;
-            base.ClientSize = new Size(420, 0x1a7);
+            base.ClientSize = new Size(420, 423);
             base.Controls.Add(this.panel1);
             base.Controls.Add(this.propertyGrid);
             base.MaximizeBox = false;

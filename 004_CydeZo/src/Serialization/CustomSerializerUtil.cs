@@ -42,11 +42,11 @@ namespace CydeZo.Serialization
                         int length = Convert.ToInt32(infoNode.Attributes["Length"].Value);
                         ArrayList itemList = new ArrayList();
                         Type infoType = info.PropertyType;
-                        Type type2 = infoType.GetElementType();
+                        Type itemType = infoType.GetElementType();
                         // A List<T> has no element type, so the element type comes from its first
                         // generic argument.
-                        if (type2 == null)
-                            type2 = infoType.GetGenericArguments()[0];
+                        if (itemType == null)
+                            itemType = infoType.GetGenericArguments()[0];
 
 
                         for (int i = 0; i < length; i++)
@@ -57,7 +57,7 @@ namespace CydeZo.Serialization
                                 // public or not, and then filled from the child node at the same
                                 // index. Child order must match the order written by
                                 // SerializeArrayListObject.
-                                object item = type2.InvokeMember(null, BindingFlags.DeclaredOnly |
+                                object item = itemType.InvokeMember(null, BindingFlags.DeclaredOnly |
                                    BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance,
                                    null, null, null);
                                 DeserializeAllProperties(infoNode.ChildNodes[i], item, info.Name);
@@ -73,22 +73,22 @@ namespace CydeZo.Serialization
 
                         if (info.PropertyType.IsArray)
                         {
-                            // ToArray(type2) gives a typed array, for example Item[] rather than
+                            // ToArray(itemType) gives a typed array, for example Item[] rather than
                             // object[], so SetValue accepts it.
-                            info.SetValue(o, itemList.ToArray(type2), null);
+                            info.SetValue(o, itemList.ToArray(itemType), null);
                         }
                         else if (info.PropertyType.IsGenericType)
                         {
                             // A List<T> is built from the typed array through its IEnumerable<T>
                             // constructor, so SetValue accepts it.
-                            info.SetValue(o, Activator.CreateInstance(info.PropertyType, itemList.ToArray(type2)), null);
+                            info.SetValue(o, Activator.CreateInstance(info.PropertyType, itemList.ToArray(itemType)), null);
                         }
 
                     }
                     else if (HasNestedSerializationAttribute(info))
                     {
-                        Type type1 = info.PropertyType;
-                        object item = type1.InvokeMember(null, BindingFlags.DeclaredOnly |
+                        Type propertyType = info.PropertyType;
+                        object item = propertyType.InvokeMember(null, BindingFlags.DeclaredOnly |
                                        BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance,
                                        null, null, null);
                         // Nested objects are rebuilt recursively. The child node is the property's
@@ -118,9 +118,9 @@ namespace CydeZo.Serialization
             int length = Convert.ToInt32(infoNode.Attributes["Length"].Value);
             ArrayList itemList = new ArrayList();
             Type infoType = info.PropertyType;
-            Type type2 = infoType.GetElementType();
-            if (type2 == null)
-                type2 = infoType.GetGenericArguments()[0];
+            Type itemType = infoType.GetElementType();
+            if (itemType == null)
+                itemType = infoType.GetGenericArguments()[0];
 
             for (int i = 0; i < length; i++)
             {
@@ -128,7 +128,7 @@ namespace CydeZo.Serialization
                 {
                     try
                     {
-                        object item = type2.InvokeMember(null, BindingFlags.DeclaredOnly |
+                        object item = itemType.InvokeMember(null, BindingFlags.DeclaredOnly |
                            BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance,
                            null, null, null);
                         DeserializeAllProperties(infoNode.ChildNodes[i], item, info.Name);
@@ -136,24 +136,24 @@ namespace CydeZo.Serialization
                     }
                     catch (Exception ex)
                     {
-                        ADDLogDes("DeserializeAllProperties--type.InvokeMember--" + type2.Name + "--" + ex.Message);
+                        ADDLogDes("DeserializeAllProperties--type.InvokeMember--" + itemType.Name + "--" + ex.Message);
                         continue;
                     }
                 }
                 catch (Exception ex)
                 {
-                    ADDLogDes("DeserializeArrayListObject --" + type2.Name + "--" + info.Name + "--" + ex.Message);
+                    ADDLogDes("DeserializeArrayListObject --" + itemType.Name + "--" + info.Name + "--" + ex.Message);
                 }
 
             }
 
             if (info.PropertyType.IsArray)
             {
-                info.SetValue(o, itemList.ToArray(type2), null);
+                info.SetValue(o, itemList.ToArray(itemType), null);
             }
             else if (info.PropertyType.IsGenericType)
             {
-                info.SetValue(o, Activator.CreateInstance(info.PropertyType, itemList.ToArray(type2)), null);
+                info.SetValue(o, Activator.CreateInstance(info.PropertyType, itemList.ToArray(itemType)), null);
             }
         }
 
@@ -409,9 +409,9 @@ namespace CydeZo.Serialization
         private static bool HasNestedSerializationAttribute(PropertyInfo info)
         {
             Type infoType = info.GetType();
-            Type t1 = info.PropertyType;
-            bool b = info.GetCustomAttributes(typeof(CustomNestedSerializationAttribut), true).Length > 0;
-            return HasNestedSerializationAttribute(infoType) || b || HasNestedSerializationAttribute(t1) || IsCustomTypeNested(t1);
+            Type propertyType = info.PropertyType;
+            bool hasAttribute = info.GetCustomAttributes(typeof(CustomNestedSerializationAttribut), true).Length > 0;
+            return HasNestedSerializationAttribute(infoType) || hasAttribute || HasNestedSerializationAttribute(propertyType) || IsCustomTypeNested(propertyType);
         }
 
         private static bool HasNestedSerializationAttribute(Type infoType)
@@ -582,10 +582,10 @@ namespace CydeZo.Serialization
                         else if (HasNestedSerializationAttribute(info))
                         {
 
-                            Type type1 = info.PropertyType;
+                            Type propertyType = info.PropertyType;
                             // A fresh instance replaces the current value, so defaults set by the
                             // owner's constructor are overwritten.
-                            object item = type1.InvokeMember(null, BindingFlags.DeclaredOnly |
+                            object item = propertyType.InvokeMember(null, BindingFlags.DeclaredOnly |
                                            BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance,
                                            null, null, null);
                             DeserializeAllProperties(infoNode, item, info.Name);

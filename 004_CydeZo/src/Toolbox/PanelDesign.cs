@@ -438,8 +438,8 @@ namespace CydeZo.Toolbox
         /// </summary>
         protected virtual Rectangle SelectecControlsArea(Point point)
         {
-            int left = 0x7fffffff;
-            int top = 0x7fffffff;
+            int left = int.MaxValue;
+            int top = int.MaxValue;
             int right = 0;
             int bottom = 0;
             foreach (Control control in this._selectedControls)

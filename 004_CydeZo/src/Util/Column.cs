@@ -254,9 +254,9 @@ namespace CydeZo.Util
         public int CompareTo(object obj)
         {
            
-                Column c2 = (Column)obj;
+                Column other = (Column)obj;
                 // Sorts columns ascending by PrintIndex. obj must be a Column.
-                return this.PrintIndex - c2.PrintIndex;
+                return this.PrintIndex - other.PrintIndex;
         }
 
         #endregion
