@@ -75,8 +75,8 @@ namespace CydeZo
         {
             get
             {
-                SortedDictionary<int, PrintableControl>  sd = null;
-                Dictionary<int, PrintableControl> dtmp = new Dictionary<int, PrintableControl>();
+                SortedDictionary<int, PrintableControl>  sorted = null;
+                Dictionary<int, PrintableControl> controlsByIndex = new Dictionary<int, PrintableControl>();
                 PrintableControl ctrl;
                 int index;
                 foreach (Control control in pnlDesigner.Controls)
@@ -84,17 +84,16 @@ namespace CydeZo
                     {
                         ctrl = control as PrintableControl;
                         index = pnlDesigner.Controls.GetChildIndex(ctrl);
-                        dtmp.Add(index, ctrl);
+                        controlsByIndex.Add(index, ctrl);
                     }
 
                 // Each PrintableControl is keyed by its child index in pnlDesigner, so the sorted
                 // values run from index 0 (front of the z-order in Windows Forms) to the back.
                 // Child indexes are unique, so Add never meets a duplicate key.
-                if (dtmp != null) sd = new SortedDictionary<int, PrintableControl>(dtmp);
+                if (controlsByIndex != null) sorted = new SortedDictionary<int, PrintableControl>(controlsByIndex);
 
                 // With no printable controls on the page, this yields an empty sequence, not null.
-                IEnumerable<PrintableControl> enm = (IEnumerable<PrintableControl>)sd.Values;
-                return enm;
+                return sorted.Values;
             }
         }
 
@@ -245,7 +244,7 @@ namespace CydeZo
         private void DesignHeaderFooter_Load(object sender, EventArgs e)
         {
             mnuTools.Text = "ابزار";
-            myAddNewPrintableControlCommand.Designer = ((this));
+            myAddNewPrintableControlCommand.Designer = this;
             itmAddNewPrintableControl1.Text = "درج عنوان";
             itmAddNewPrintableControl2.Text = "درج عنوان";
             pnlBack.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -687,7 +686,7 @@ namespace CydeZo
 
         protected virtual PrintableControlMemento CreateResetMemento(Control control, Control parentControl, Point point)
         {
-            PrintableControlMemento printCtrlMemento = new PrintableControlMemento(control, parentControl, (Panel)pnlDesigner, point);
+            PrintableControlMemento printCtrlMemento = new PrintableControlMemento(control, parentControl, pnlDesigner, point);
             printCtrlMemento.RelativeControlName = GetControlPath(control);
             printCtrlMemento.Text = GetControlText(printCtrlMemento, control);
             return printCtrlMemento;
@@ -765,10 +764,10 @@ namespace CydeZo
                 {
                     // An index past the end of Controls returns null instead of throwing, so that
                     // step is skipped and the search carries on from the current control.
-                    Control cc = lstPath[i] < ctrl.Controls.Count ? ctrl.Controls[lstPath[i]] : null;
-                    if (cc != null)
+                    Control child = lstPath[i] < ctrl.Controls.Count ? ctrl.Controls[lstPath[i]] : null;
+                    if (child != null)
                     {
-                        ctrl = cc;
+                        ctrl = child;
                     }
                 }
                 return ctrl;
@@ -792,12 +791,12 @@ namespace CydeZo
                     textName = text.Split('-')[1];
                     foreach (Panel listTab in MyUserPanels)
                     {
-                        Control[] ctrl = (Control[])listTab.Controls.Find(name, true);
-                        foreach (Control ss in ctrl)
+                        Control[] ctrl = listTab.Controls.Find(name, true);
+                        foreach (Control found in ctrl)
                         {
-                            if (ss.Text == textName)
+                            if (found.Text == textName)
                             {
-                                return ss;
+                                return found;
                             }
                         }
                     }
@@ -1070,37 +1069,31 @@ namespace CydeZo
             // matches there either.
             if (MyUserPanels.Count == 0)
             {
-                bool tmpIsHeaderPanel = DesignerType == EnmHeaderFooterDesignerType.Header;
-                bool tmpIsFooterPanel = DesignerType == EnmHeaderFooterDesignerType.Footer;
-                if (!tmpIsFooterPanel)
+                bool isHeaderPanel = DesignerType == EnmHeaderFooterDesignerType.Header;
+                bool isFooterPanel = DesignerType == EnmHeaderFooterDesignerType.Footer;
+                if (!isFooterPanel)
                 {
-                    PanelContainer hp;
-                    foreach (PanelContainer hmj in memento.PanelContainersMementos)
+                    foreach (PanelContainer panelContainer in memento.PanelContainersMementos)
                     {
-                        hp = hmj;
-
-                        for (counter = 0; counter < _reportDesigner.HeaderPanels.Count; counter++) if (_reportDesigner.HeaderPanels[counter].Name == hp.PanelName)
+                        for (counter = 0; counter < _reportDesigner.HeaderPanels.Count; counter++) if (_reportDesigner.HeaderPanels[counter].Name == panelContainer.PanelName)
                             {
                                 DesignerType = EnmHeaderFooterDesignerType.Header;
-                                tmpIsHeaderPanel = true;
+                                isHeaderPanel = true;
                             }
                     }
                 }
-                if (!tmpIsHeaderPanel)
+                if (!isHeaderPanel)
                 {
-                    PanelContainer fp;
-                    foreach (PanelContainer fmj in memento.PanelContainersMementos)
+                    foreach (PanelContainer panelContainer in memento.PanelContainersMementos)
                     {
-                        fp = fmj;
-
-                        for (counter = 0; counter < _reportDesigner.FooterPanels.Count; counter++) if (_reportDesigner.FooterPanels[counter].Name == fp.PanelName)
+                        for (counter = 0; counter < _reportDesigner.FooterPanels.Count; counter++) if (_reportDesigner.FooterPanels[counter].Name == panelContainer.PanelName)
                             {
                                 DesignerType = EnmHeaderFooterDesignerType.Footer;
-                                tmpIsFooterPanel = true;
+                                isFooterPanel = true;
                             }
                     }
                 }
-                if (tmpIsHeaderPanel) MyUserPanels = _reportDesigner.HeaderPanels;
+                if (isHeaderPanel) MyUserPanels = _reportDesigner.HeaderPanels;
                 else
                 {
                     MyUserPanels = _reportDesigner.FooterPanels;
@@ -1122,7 +1115,7 @@ namespace CydeZo
                 else
                 {
                     string path = printCtrlMemento.RelativeControlName;
-                    Control control = (Control)GetControlByPath(path);
+                    Control control = GetControlByPath(path);
                     if (control == null)
                     {
                         continue;
