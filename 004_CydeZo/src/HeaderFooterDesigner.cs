@@ -1061,7 +1061,7 @@ namespace CydeZo
             {
                 // This falls back to a static adapter when none was assigned. The adapter is
                 // needed below for the header and footer panel lists and for text lookups.
-                _reportDesigner = (ReportDesignerAdapter)Report._designerStatic;
+                _reportDesigner = Report._designerStatic;
             }
             DesignerType = memento.DesignerType;
             // Example: if the saved layout's panel names match none of the header panels,

@@ -792,21 +792,21 @@ namespace CydeZo
         {
             if (MyBitmap != null) {
 
-                int pHeight = 0;
                 int pWidth = 0;
+                int pHeight = 0;
                 // PaperSize width and height are taken as given, and landscape swaps them. An 827
                 // by 1169 paper gives an 1169 wide, 827 high page in landscape, and stays 827 by
                 // 1169 in portrait.
                 if (MyAllSettings.MyPrinterPageSettings.Landscape) {
-                    pHeight = MyAllSettings.MyPrinterPageSettings.PaperSize.Height;
-                    pWidth = MyAllSettings.MyPrinterPageSettings.PaperSize.Width;
+                    pWidth = MyAllSettings.MyPrinterPageSettings.PaperSize.Height;
+                    pHeight = MyAllSettings.MyPrinterPageSettings.PaperSize.Width;
                 }
                 else {
-                    pHeight = MyAllSettings.MyPrinterPageSettings.PaperSize.Width;
-                    pWidth = MyAllSettings.MyPrinterPageSettings.PaperSize.Height;
+                    pWidth = MyAllSettings.MyPrinterPageSettings.PaperSize.Width;
+                    pHeight = MyAllSettings.MyPrinterPageSettings.PaperSize.Height;
                 }
 
-                Size paperSize = new Size(pHeight, pWidth);
+                Size paperSize = new Size(pWidth, pHeight);
 
                 // Held while slices are written and PageIndex advances; CalculatePagePrinted reads
                 // PageIndex only under this mutex. The mutex can be re-entered, so PrintAllGrids
@@ -1529,13 +1529,12 @@ namespace CydeZo
             int tempHeight;
             foreach (PrintableControl control in MyDesignHeader.PrintableControlaOnZOrder)
             {
-                PrintableControl ContainerCtrl = control;
-                if (ContainerCtrl != null && ContainerCtrl.Printable)
+                if (control != null && control.Printable)
                 {
-                    tempHeight = ContainerCtrl.Top + ContainerCtrl.Height;
+                    tempHeight = control.Top + control.Height;
                     if (tempHeight > maxHeight)
                         maxHeight = tempHeight;
-                    PrintPrintableControlOfHeaderFooter(graphics, ContainerCtrl, MyAllSettings.MyGeneralSettings.PrintRightToLeft, false);
+                    PrintPrintableControlOfHeaderFooter(graphics, control, MyAllSettings.MyGeneralSettings.PrintRightToLeft, false);
 
                 }
             }
@@ -1556,14 +1555,13 @@ namespace CydeZo
             int tempHeight;
             foreach (PrintableControl control in MyDesignFooter.PrintableControlaOnZOrder)
             {
-                PrintableControl ContainerCtrl = control;
-                if (ContainerCtrl != null && ContainerCtrl.Printable)
+                if (control != null && control.Printable)
                 {
-                    tempHeight = ContainerCtrl.Top + ContainerCtrl.Height;
+                    tempHeight = control.Top + control.Height;
                     if (tempHeight > maxHeight)
                         maxHeight = tempHeight;
 
-                    PrintPrintableControlOfHeaderFooter(graphics, ContainerCtrl, MyAllSettings.MyGeneralSettings.PrintRightToLeft, true);
+                    PrintPrintableControlOfHeaderFooter(graphics, control, MyAllSettings.MyGeneralSettings.PrintRightToLeft, true);
                 }
             }
             CurrentY += maxHeight;
@@ -1941,25 +1939,25 @@ namespace CydeZo
                 else if (blnSetColTitlesPrintableY2)
                     CurrentY = LstFirstRowYPos[dataGridViewIndex];
 
-                bool printCalculatedRow1 = false;
-                int calculatedRowHeight1 = 0;
+                bool printSummaryRow = false;
+                int summaryRowHeight = 0;
                 // Room for the summary row is reserved only on the grid's last row, so that row is
                 // not left on a page without its summary.
                 if (rowIndex == lastRowIndex && printCalculatedRow == true) {
-                    printCalculatedRow1 = true;
-                    calculatedRowHeight1 = MyAllSettings.MyGridRowSettings[dataGridViewIndex].ReportSummaryRowStyle.Height;
+                    printSummaryRow = true;
+                    summaryRowHeight = MyAllSettings.MyGridRowSettings[dataGridViewIndex].ReportSummaryRowStyle.Height;
                 }
 
-                // printCalculatedRow, not printCalculatedRow1, is passed, so column totals grow on
+                // printCalculatedRow, not printSummaryRow, is passed, so column totals grow on
                 // every row while the summary itself prints only after the last one.
-                bool pageIsFull2 = PrintGridRowLevel2(dataGridViewIndex, rowIndex, graphics, row, printCalculatedRow, calculatedRowHeight1, ref maxWidth);
+                bool rowPageIsFull = PrintGridRowLevel2(dataGridViewIndex, rowIndex, graphics, row, printCalculatedRow, summaryRowHeight, ref maxWidth);
 
-                if (pageIsFull2) {
-                    return pageIsFull2;
+                if (rowPageIsFull) {
+                    return rowPageIsFull;
                 }
                 // Left at 0 when the row did not fit, because nothing was printed.
                 HeightOfPrintedRow = rowHeight;
-                if (printCalculatedRow1)
+                if (printSummaryRow)
                 {
                     bool isFull = PrintSummary(graphics, dataGridViewIndex, ref maxWidth);
 
