@@ -648,7 +648,7 @@ namespace CydeZo
                 // Integer division plus one for any remainder gives the ceiling. Example: page
                 // width 700 and maxWidth 1500 give 2 and a remainder, so 3 pages. A maxWidth of
                 // 1400 gives exactly 2.
-                var n = (int)maxWidth / DrawablePageSize.Width;
+                var n = maxWidth / DrawablePageSize.Width;
                 if (n * DrawablePageSize.Width == maxWidth)
                 {
                     return n;
@@ -929,13 +929,13 @@ namespace CydeZo
             int noOfSelRows = dataGridView.SelectedRows.Count;
             // At least one row must be selected, or SelectedRows[0] throws. SelectedRows is not
             // assumed to be in index order, so every entry is compared.
-            int maxIndex = dataGridView.SelectedRows[0].Index;
+            int minIndex = dataGridView.SelectedRows[0].Index;
             for (int iRows = 1; iRows < noOfSelRows; iRows++)
             {
-                if (dataGridView.SelectedRows[iRows].Index < maxIndex)
-                    maxIndex = dataGridView.SelectedRows[iRows].Index;
+                if (dataGridView.SelectedRows[iRows].Index < minIndex)
+                    minIndex = dataGridView.SelectedRows[iRows].Index;
             }
-            return maxIndex;
+            return minIndex;
         }
 
         /// <summary>
@@ -1157,13 +1157,12 @@ namespace CydeZo
             // Titles are centered both ways. The caller owns the returned StringFormat and must
             // dispose it.
             var sf = new StringFormat();
-{
-sf.Alignment = StringAlignment.Center;
+            sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
             if (MyAllSettings.MyGeneralSettings.PrintRightToLeft)
             {
                 sf.FormatFlags = StringFormatFlags.DirectionRightToLeft;
-            }}
+            }
             return sf;
         }
 
