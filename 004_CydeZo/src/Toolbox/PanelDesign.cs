@@ -396,30 +396,30 @@ namespace CydeZo.Toolbox
             // moves all of them.
             e.Accept = _selectedControls.Count == 1;
             
-            Rectangle point = this.SelectecControlsArea(e.Delta);
+            Rectangle area = this.SelectedControlsArea(e.Delta);
             Point delta = e.Delta;
             
             // Clamps the delta so the whole selection's bounding box stays inside the client area;
             // e.g. Right 510 in a 500 wide panel cuts delta.X by 10.
-            if (!this.ClientRectangle.Contains(point))
+            if (!this.ClientRectangle.Contains(area))
             {
 
-                if (point.Right > this.ClientRectangle.Width)
+                if (area.Right > this.ClientRectangle.Width)
                 {
-                    delta.X = e.Delta.X - (point.Right - this.ClientRectangle.Width);
+                    delta.X = e.Delta.X - (area.Right - this.ClientRectangle.Width);
                 }
-                else if (point.X < 0)
+                else if (area.X < 0)
                 {
-                    delta.X = e.Delta.X + (-point.X);
+                    delta.X = e.Delta.X + (-area.X);
                 }
 
-                if (point.Bottom > this.ClientRectangle.Height)
+                if (area.Bottom > this.ClientRectangle.Height)
                 {
-                    delta.Y = e.Delta.Y - (point.Bottom - this.ClientRectangle.Height);
+                    delta.Y = e.Delta.Y - (area.Bottom - this.ClientRectangle.Height);
                 }
-                else if (point.Y < 0)
+                else if (area.Y < 0)
                 {
-                    delta.Y = e.Delta.Y + (-point.Y);
+                    delta.Y = e.Delta.Y + (-area.Y);
                 }
              }
 
@@ -436,7 +436,7 @@ namespace CydeZo.Toolbox
         /// selected it returns left and top at int.MaxValue, and the width and height become hugely
         /// negative.
         /// </summary>
-        protected virtual Rectangle SelectecControlsArea(Point point)
+        protected virtual Rectangle SelectedControlsArea(Point point)
         {
             int left = int.MaxValue;
             int top = int.MaxValue;

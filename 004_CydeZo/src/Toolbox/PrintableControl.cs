@@ -17,7 +17,7 @@ namespace CydeZo.Toolbox
     [Serializable]
     public abstract class PrintableControl : Label, IOriginator<PrintableControlMemento>
     {
-        #region Delegetes
+        #region Delegates
 
         public event MoveControlHandler Moving;
         public event MoveControlHandler Moved;
