@@ -494,7 +494,7 @@ namespace CydeZo
 			this.grdColumnsWidthSetting.ColumnWidthChanged += grdColumnsWidth_ColumnWidthChanged;
 			this.grdColumnsWidthSetting.ColumnDisplayIndexChanged += grdColumnsWidth_ColumnDisplayIndexChanged;
 
-			this.grdColumnsPropertiesSetting.AllowUserToAddRows = (false);
+			this.grdColumnsPropertiesSetting.AllowUserToAddRows = false;
 			this.grdColumnsPropertiesSetting.AutoGenerateColumns = false;
 			this.grdColumnsPropertiesSetting.AllowUserToDeleteRows = false;
 			this.grdColumnsPropertiesSetting.MultiSelect = false;
@@ -510,7 +510,7 @@ namespace CydeZo
 		/// </summary>
 		void grdReportDesignPropertiesSetting_CurrentCellDirtyStateChanged(object sender, EventArgs e)
 		{
-			if ((this.grdColumnsPropertiesSetting.IsCurrentCellDirty))
+			if (this.grdColumnsPropertiesSetting.IsCurrentCellDirty)
 			{
 				this.grdColumnsPropertiesSetting.CommitEdit(DataGridViewDataErrorContexts.Commit);
 			}
@@ -587,11 +587,10 @@ namespace CydeZo
 					dataGridViewColumn.HeaderText = column.HeaderText;
 					dataGridViewColumn.ToolTipText = column.HeaderText;
 					dataGridViewColumn.HeaderCell.Style.BackColor = System.Drawing.Color.Khaki;
-					DataGridViewCell clComTmp = new DataGridViewTextBoxCell();
-					dataGridViewColumn.CellTemplate = clComTmp;
+					dataGridViewColumn.CellTemplate = new DataGridViewTextBoxCell();
 					dataGridViewColumn.Resizable = DataGridViewTriState.True;
-					dataGridViewColumn.AutoSizeMode = (DataGridViewAutoSizeColumnMode.None);
-					dataGridViewColumn.SortMode = (DataGridViewColumnSortMode.NotSortable);
+					dataGridViewColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+					dataGridViewColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
 
 					this.grdColumnsWidthSetting.Columns.Add(dataGridViewColumn);
 				}
@@ -712,9 +711,8 @@ namespace CydeZo
 		{
 		    if (MyGridRowSettings.Printable)
 		    {
-                foreach (var col in MyGridRowSettings.Columns)
+                foreach (var column in MyGridRowSettings.Columns)
                 {
-                    var column = col;
                     column.PrintSeriesIndex = 0;
                 }
 
