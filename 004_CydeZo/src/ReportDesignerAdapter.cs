@@ -41,7 +41,7 @@ namespace CydeZo
 
         }
 
-        #region dataMenbers
+        #region dataMembers
 
         List<DataGridViewContainer> _myDataGridViewContainers;
         List<PanelContainer> _myFooterPanelContainers;
@@ -60,7 +60,7 @@ namespace CydeZo
 
         #endregion
 
-        #region Properies
+        #region Properties
 
         /// <summary>
         /// Every read goes through CreateAndGetReportDesignrForm, so the first use of
@@ -363,7 +363,7 @@ namespace CydeZo
 
         #endregion
 
-        #region Private Medodes
+        #region Private Methods
 
         /// <summary>
         /// Raises ReadHeaderFooterControlText. Does nothing when no handler is attached, so the
@@ -530,10 +530,10 @@ namespace CydeZo
             {
                 if (_DefaultSettings == null)
                 {
-                    string exatPathFileName = Path.Combine(this.ReportsFolder, "LastUsed_{0}.xml");
+                    string exactPathFileName = Path.Combine(this.ReportsFolder, "LastUsed_{0}.xml");
 
 
-                    if (exatPathFileName.Contains("{0}"))
+                    if (exactPathFileName.Contains("{0}"))
                     {
 
                         string filename="";
@@ -550,15 +550,15 @@ namespace CydeZo
                             filename = Identity;
                         }
 
-                        exatPathFileName = string.Format(exatPathFileName, filename);
+                        exactPathFileName = string.Format(exactPathFileName, filename);
                     }
 
 
                     // The first use writes a new record pointing at TheBestFileName, so Print
                     // always has a layout name to load.
-                    if (!File.Exists(exatPathFileName))
+                    if (!File.Exists(exactPathFileName))
                     {
-                        _DefaultSettings = new LastUsedReportLayout(exatPathFileName);
+                        _DefaultSettings = new LastUsedReportLayout(exactPathFileName);
 
                         _DefaultSettings.LastReportLayoutFileName = this.TheBestFileName;
 
@@ -566,7 +566,7 @@ namespace CydeZo
                     }
                     else
                     {
-                        _DefaultSettings = LastUsedReportLayout.Load(exatPathFileName);
+                        _DefaultSettings = LastUsedReportLayout.Load(exactPathFileName);
                     }
 
 

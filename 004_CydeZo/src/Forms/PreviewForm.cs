@@ -25,7 +25,7 @@ namespace CydeZo.Forms
 	/// </summary>
 	internal class PreviewForm : BaseForm
 	{
-		#region Constructs
+		#region Constructors
 
 		public PreviewForm(XPrinter printer, Enums.EnmImageFormatType imageFormatType, ReportDesignForm MyReportDesignForm)
 		{
