@@ -211,13 +211,13 @@ namespace CydeZo.Forms
 
             for (int index = 0; index < _reportGrids.Count; index++)
             {
-                DataGridViewContainer dataGridView = _reportGrids[index];
-                bool isPrintableGridView = dataGridView.Printable;
-                string title = dataGridView.Title;
+                DataGridViewContainer container = _reportGrids[index];
+                bool isPrintableGridView = container.Printable;
+                string title = container.Title;
                 // PadRight pads to a total width of index * 5 and never truncates. For example, at
                 // index 2 the title "Sales" becomes 10 characters, while at index 1 it stays 5.
                 // Equal titles at different indexes therefore become different strings.
-                title = title.PadRight((index) * 5, ' ');
+                title = title.PadRight(index * 5, ' ');
                 chkListBoxGrids.Items.Add(title, isPrintableGridView);
             }
 
@@ -511,7 +511,7 @@ namespace CydeZo.Forms
             if (optPrintSelectedRows.Checked) AllSettings.MyGeneralSettings.RowsPrintOption = EnmRowsPrintOptions.SelectedRows;
         }
 
-        private void DisplayNamesForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void SelectivePrintForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Settings are saved on close only when at least one layout is listed, because
             // otherwise there is no file name to save under.
@@ -523,14 +523,14 @@ namespace CydeZo.Forms
             }
         }
 
-        private void DisplayNamesForm_Load(object sender, EventArgs e)
+        private void SelectivePrintForm_Load(object sender, EventArgs e)
         {
             // With no layout files, the dialog reports the missing default settings file and
             // closes during Load.
             if (cbxDocStyle.Items.Count == 0)
             {
-                string err = ReportDesigner.ReportsFolder + Path.DirectorySeparatorChar + ReportConst.TheBestSettingFileName;
-                string message = string.Format(DisplayNames.NotExistsAnyReportFile, err);
+                string path = ReportDesigner.ReportsFolder + Path.DirectorySeparatorChar + ReportConst.TheBestSettingFileName;
+                string message = string.Format(DisplayNames.NotExistsAnyReportFile, path);
                 MessageBox.Show(this, message, "خطا", MessageBoxButtons.OK);
                 Close();
             }
@@ -538,7 +538,7 @@ namespace CydeZo.Forms
             // construction therefore bypass the ItemCheck rules above, and closing before this
             // point does not save.
             chkListBoxGrids.ItemCheck += chkListBoxGrids_ItemCheck;
-            FormClosing += DisplayNamesForm_FormClosing;
+            FormClosing += SelectivePrintForm_FormClosing;
         }
 
         #endregion
@@ -901,7 +901,7 @@ namespace CydeZo.Forms
             this.MinimizeBox = false;
             this.Name = "SelectivePrintForm";
             this.Text = "Header/Footer Settings";
-            this.Load += new System.EventHandler(this.DisplayNamesForm_Load);
+            this.Load += new System.EventHandler(this.SelectivePrintForm_Load);
             pnlCenter.ResumeLayout(false);
             this.grpGeneralSettings.ResumeLayout(false);
             this.grpGeneralSettings.PerformLayout();
