@@ -98,9 +98,7 @@ namespace CydeZo.Toolbox.UserControls
             pnlMain.ResumeLayout();
         }
 
-        private void PictureBox_Load
-            (object sender
-            , EventArgs e)
+        private void PictureBox_Load(object sender, EventArgs e)
         {
             pnlMain.MouseHover += new EventHandler(SimpleMovingMouse);
             picPicture.MouseHover += new EventHandler(SimpleMovingMouse);
@@ -124,9 +122,7 @@ namespace CydeZo.Toolbox.UserControls
             picPicture.Resize += new EventHandler(picPicture_Resize);
         }
 
-        protected virtual void picPicture_Resize
-            (object sender
-            , EventArgs e)
+        protected virtual void picPicture_Resize(object sender, EventArgs e)
         {
             // After a resize while scrolled, the picture box can be left offset; it is taken out,
             // put back at the origin and added again so the scroll area starts at 0,0.
@@ -142,25 +138,19 @@ namespace CydeZo.Toolbox.UserControls
             }
         }
 
-        protected virtual void pnlMain_Scroll
-            (object sender
-            , ScrollEventArgs e)
+        protected virtual void pnlMain_Scroll(object sender, ScrollEventArgs e)
         {
             // Do Nothing
         }
 
-        protected virtual void SimpleMovingMouse
-            (object sender
-            , EventArgs e)
+        protected virtual void SimpleMovingMouse(object sender, EventArgs e)
         {
             // The picture box takes focus when the pointer is over it, so that wheel messages
             // reach these handlers.
             picPicture.Select();
         }
 
-        protected virtual void MovingMouse
-            (object sender
-            , MouseEventArgs e)
+        protected virtual void MovingMouse(object sender, MouseEventArgs e)
         {
             picPicture.Select();
         }
@@ -177,9 +167,7 @@ namespace CydeZo.Toolbox.UserControls
             set { this.currentHeight = value; }
         }
 
-        protected virtual void WheelingMouse
-            (object sender
-            , MouseEventArgs e)
+        protected virtual void WheelingMouse(object sender, MouseEventArgs e)
         {
             picPicture.Select();
 
