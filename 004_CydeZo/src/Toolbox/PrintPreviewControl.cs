@@ -16,8 +16,7 @@ namespace CydeZo.Toolbox
             RtlTranslateHorizontal(System.Windows.Forms.HorizontalAlignment.Center);
         }
 
-        protected override void OnLayout
-            (System.Windows.Forms.LayoutEventArgs e)
+        protected override void OnLayout(System.Windows.Forms.LayoutEventArgs e)
         {
             // The base layout runs first, so handlers see the laid-out control.
             base.OnLayout(e);
