@@ -72,7 +72,7 @@ namespace CydeZo.Forms
                 
                 for (int i = 0; i <= this.chklstGridsToPrint.CheckedIndices.Count - 1; i++)
                 {
-                    if ((this.chklstGridsToPrint.CheckedIndices[i] > PrevIndex + 1))
+                    if (this.chklstGridsToPrint.CheckedIndices[i] > PrevIndex + 1)
                     {
                         // Unchecking shrinks CheckedIndices, so position i is read again each pass
                         // until every item from the gap onward is cleared.
@@ -90,14 +90,12 @@ namespace CydeZo.Forms
 
             // Printable is cleared for every grid and then set from the checked items. This relies
             // on item i matching MyGridRowSettings[i], as Load inserts them.
-            int ind;
             for (int i = 0; i <= this.MyAllSettingsLocal.MyGridRowSettings.Count - 1; i++)
             {
                 this.MyAllSettingsLocal.MyGridRowSettings[i].Printable = false;
             }
-            foreach (int ind_loopVariable in this.chklstGridsToPrint.CheckedIndices)
+            foreach (int ind in this.chklstGridsToPrint.CheckedIndices)
             {
-                ind = ind_loopVariable;
                 this.MyAllSettingsLocal.MyGridRowSettings[ind].Printable = true;
             }
 
