@@ -676,7 +676,7 @@ namespace CydeZo.Forms
 			string currentImageFormat = _imageFormat.ToString();
 			// Counts every file with the format extension, whether or not it follows the Page name
 			// pattern.
-			return dirInfo.GetFiles(string.Format("*." + currentImageFormat)).Length;
+			return dirInfo.GetFiles("*." + currentImageFormat).Length;
 		}
 
 		/// <summary>
