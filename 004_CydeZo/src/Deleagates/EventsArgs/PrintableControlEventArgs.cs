@@ -19,14 +19,14 @@ namespace CydeZo.Deleagates.EventsArgs
         }
 
         #region REGION FileName : PrintableControlEventArgs.cs
-        private PrintableControl pControl;
-        private bool ifAccept;
+        private PrintableControl _targetControl;
+        private bool _accept;
 
         #region Properties
         public PrintableControl TargetControl
         {
-            get { return pControl; }
-            set { pControl = value; }
+            get { return _targetControl; }
+            set { _targetControl = value; }
         }
 
         /// <summary>
@@ -34,8 +34,8 @@ namespace CydeZo.Deleagates.EventsArgs
         /// </summary>
         public bool Accept
         {
-            get { return ifAccept; }
-            set { ifAccept = value; }
+            get { return _accept; }
+            set { _accept = value; }
         }
 
         #endregion
